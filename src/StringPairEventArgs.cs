@@ -1,0 +1,36 @@
+using System;
+
+/// <summary>
+/// 状态返回参数
+/// </summary>
+public sealed class StringPairEventArgs : EventArgs
+{
+    private string status ;
+    private string message;
+
+    public StringPairEventArgs(string status, string message)
+    {
+        this.SetStatus(status);
+        this.SetMessage(message);
+    }
+
+    public string GetFirstValue()
+    {
+        return this.status;
+    }
+
+    private void SetStatus(string status)
+    {
+        this.status = status;
+    }
+
+    public string GetSecondValue()
+    {
+        return this.message;
+    }
+
+    private void SetMessage(string message)
+    {
+        this.message = message;
+    }
+}// end class
