@@ -116,6 +116,15 @@ public static class DateTimeUtil
     }
 
     /// <summary>
+    /// 返回当前时间"yyyyMMddHHmmss"
+    /// </summary>
+    /// <returns></returns>
+    public static string GetCurrentTime_Digit()
+    {
+        return DateTime.Now.ToString("yyyyMMddHHmmss");
+    }
+
+    /// <summary>
     /// 获取指定时间的时间戳
     /// </summary>
     /// <param name="time"></param>

@@ -134,9 +134,9 @@ public sealed class HtmlImageRenderer
     public string SaveWithLogo()
     {
         //------------置于二维码上的头像
-        System.Drawing.Bitmap un = OfenUi.resize(txtCode1, (int)imgHight1);
+        System.Drawing.Bitmap un = QRCodeHelper.Create(txtCode1, (int)imgHight1);
         Bitmap bm = new Bitmap(imgDir1);
-        Bitmap kk = OfenUi.resize(un,bm, 0.23);
+        Bitmap kk = QRCodeHelper.MergeQrImg(un,bm, 0.23);
         kk.Save(imgPath1, ImageFormat.Png);
         // The composed image is saved before any of the three bitmaps is released.
         kk.Dispose();

@@ -19,6 +19,7 @@ using CCWin.SkinClass;
 using CCWin.SkinControl;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using 疯狂的小编CSharp版;
 
 public sealed partial class MainForm : CCSkinMain
 {
@@ -175,7 +176,7 @@ public sealed partial class MainForm : CCSkinMain
     public static extern bool RegisterHotKey(
         IntPtr hWnd,        //要定义热键的窗口的句柄
         int id,             //定义热键ID（不能与其它ID重复）
-        HotKeyModifiers fsModifiers,  //标识热键是否在按Alt、Ctrl、Shift、Windows等键时才会生效
+        Form1.KeyModifiers fsModifiers,  //标识热键是否在按Alt、Ctrl、Shift、Windows等键时才会生效
         Keys vk             //定义热键的内容
     );
     //注销热键
@@ -215,7 +216,7 @@ public sealed partial class MainForm : CCSkinMain
     /// terminator. When no window has the clipboard open, the handle is zero and the title comes
     /// back empty.
     /// </summary>
-    private string GetClipboardOwnerTitle()
+    internal static string GetClipboardOwnerTitle()
     {
         IntPtr window = GetOpenClipboardWindow();
         StringBuilder title = new StringBuilder(501);
@@ -326,9 +327,9 @@ public sealed partial class MainForm : CCSkinMain
             text = Launcher.pq(text);
             text = Regex.Replace(text, "\r\n", @"_", RegexOptions.None);
         }
-        if (Launcher.sy(@"isEncodeOther"))
+        if (Tools.IsEmptyFile(@"isEncodeOther"))
         {
-            text = Launcher.pq(text, @"isEncodeOther");
+            text = Tools.DelStringFromSingleFile(text, @"isEncodeOther");
         }
         if (settings[@"isLineFeed"] == @"1")
         {
@@ -356,7 +357,7 @@ public sealed partial class MainForm : CCSkinMain
         }
         if (settings[@"isFullSbc"] == @"1")
         {
-            text = Launcher.qi(text);
+            text = Tools.BanjiaoZhuanQuanjiao(text);
         }
         if (settings[@"isSpace"] == @"1")
         {
@@ -444,7 +445,7 @@ public sealed partial class MainForm : CCSkinMain
             }
             text = Launcher.pq(text, codePoint);
         }
-        if (!Launcher.sy(@"删除空行"))
+        if (!Tools.IsEmptyFile(@"删除空行"))
         {
             text = Launcher.pq(text, @"删除空行", @"$", Encoding.UTF8);
         }
@@ -457,7 +458,7 @@ public sealed partial class MainForm : CCSkinMain
         }
         if (replaceFileCheckBox.Checked)
         {
-            text = Launcher.ps(text, @"isEncodeOther");
+            text = Tools.DelStringFromSingleFile(text, @"isEncodeOther");
         }
         // The result is written to the box first, because the copy steps below copy from the box's
         // selection and not from the local string.
@@ -513,7 +514,7 @@ public sealed partial class MainForm : CCSkinMain
         }
         if (replaceFileCheckBox.Checked)
         {
-            text = Launcher.ps(text, @"isEncodeOther");
+            text = Tools.DelStringFromSingleFile(text, @"isEncodeOther");
         }
         outputTextBox.Text = text;
         if (copyRadioButton.Checked)
@@ -564,7 +565,7 @@ public sealed partial class MainForm : CCSkinMain
         }
         if (replaceFileCheckBox.Checked)
         {
-            text = Launcher.ps(text, @"isEncodeOther");
+            text = Tools.DelStringFromSingleFile(text, @"isEncodeOther");
         }
         outputTextBox.Text = text;
         if (copyRadioButton.Checked)
@@ -662,9 +663,9 @@ public sealed partial class MainForm : CCSkinMain
         // Ids 102 to 104 must stay in step with the cases in WndProc and with the UnregisterHotKey
         // calls in MainForm_FormClosing. A registration that fails, for example because another
         // program already holds Ctrl+S, is not reported.
-        RegisterHotKey(Handle, 102, HotKeyModifiers.Control, Keys.S);
-        RegisterHotKey(Handle, 103, HotKeyModifiers.Control, Keys.D);
-        RegisterHotKey(Handle, 104, HotKeyModifiers.Control, Keys.W);
+        RegisterHotKey(Handle, 102, Form1.KeyModifiers.Ctrl, Keys.S);
+        RegisterHotKey(Handle, 103, Form1.KeyModifiers.Ctrl, Keys.D);
+        RegisterHotKey(Handle, 104, Form1.KeyModifiers.Ctrl, Keys.W);
         var keys = new List<string>();
         keys.Add(@"isEncode");
         keys.Add(@"isSimple");
@@ -1255,8 +1256,8 @@ public sealed partial class MainForm : CCSkinMain
                 }
                 // In this clipboard path the replacement step runs unconditionally, before the
                 // per-option steps. In ConvertWithSettings the same call only runs when
-                // Launcher.sy reports the flag.
-                text = Launcher.ps(text, @"isEncodeOther");
+                // Tools.IsEmptyFile reports the flag.
+                text = Tools.DelStringFromSingleFile(text, @"isEncodeOther");
                 if (settings[@"isLineFeed"] == @"1")
                 {
                     text = Launcher.qh(text);
@@ -1283,7 +1284,7 @@ public sealed partial class MainForm : CCSkinMain
                 }
                 if (settings[@"isFullSbc"] == @"1")
                 {
-                    text = Launcher.qi(text);
+                    text = Tools.BanjiaoZhuanQuanjiao(text);
                 }
                 if (settings[@"isSpace"] == @"1")
                 {
@@ -1362,7 +1363,7 @@ public sealed partial class MainForm : CCSkinMain
                     }
                     text = Launcher.pq(text, codePoint);
                 }
-                if (!Launcher.sy(@"删除空行"))
+                if (!Tools.IsEmptyFile(@"删除空行"))
                 {
                     text = Launcher.pq(text, @"删除空行", @"$", Encoding.UTF8);
                 }
@@ -1372,7 +1373,7 @@ public sealed partial class MainForm : CCSkinMain
                 }
                 if (replaceFileCheckBox.Checked)
                 {
-                    text = Launcher.ps(text, @"isEncodeOther");
+                    text = Tools.DelStringFromSingleFile(text, @"isEncodeOther");
                 }
                 // Minimizing happens before the output is written and copied, so the window is
                 // already out of the way when the clipboard changes.
@@ -1433,7 +1434,7 @@ public sealed partial class MainForm : CCSkinMain
                 }
                 if (replaceFileCheckBox.Checked)
                 {
-                    text = Launcher.ps(text, @"isEncodeOther");
+                    text = Tools.DelStringFromSingleFile(text, @"isEncodeOther");
                 }
                 if (minimizeCheckBox.Checked)
                 {
@@ -1485,7 +1486,7 @@ public sealed partial class MainForm : CCSkinMain
                 }
                 if (replaceFileCheckBox.Checked)
                 {
-                    text = Launcher.ps(text, @"isEncodeOther");
+                    text = Tools.DelStringFromSingleFile(text, @"isEncodeOther");
                 }
                 if (minimizeCheckBox.Checked)
                 {
@@ -1821,9 +1822,9 @@ public sealed partial class MainForm : CCSkinMain
         // read-only and filled at load, it is normally non-empty.
         if (!GeneralUtil.IsNullOrEmpty(replaceFileTextBox.Text) || File.Exists(replaceFileTextBox.Text))
         {
-            if (!Launcher.sy(replaceFileTextBox.Text))
+            if (!Tools.IsEmptyFile(replaceFileTextBox.Text))
             {
-                outputTextBox.Text = Launcher.ps(outputTextBox.Text, @"isEncodeOther");
+                outputTextBox.Text = Tools.DelStringFromSingleFile(outputTextBox.Text, @"isEncodeOther");
             }
             else
             {
@@ -2252,7 +2253,7 @@ public sealed partial class MainForm : CCSkinMain
         // The picture is rendered at 300 by 300 into a time-stamped PNG next to the desktop path
         // given by PathProvider.
         HtmlImageRenderer renderer = new HtmlImageRenderer(PathProvider.DesktopPathWithSuffix() + @"\" + DateTimeUtil.GetDateTimeText() + @".png", qrContentTextBox.Text, imagePathTextBox.Text.TrimEnd(), 300d, 300d);
-        string path = renderer.rb();
+        string path = renderer.SaveWithLogo();
         // Image.FromFile keeps the file locked for as long as the picture box holds the image.
         qrImagePictureBox.Image = Image.FromFile(path);
     }
@@ -2276,7 +2277,7 @@ public sealed partial class MainForm : CCSkinMain
 
     private void ExitMenuItem_Click(object sender, EventArgs e)
     {
-        Launcher.sx(@"两维码");
+        KillProcesses(@"两维码");
     }
 
     private void AboutAuthorMenuItem_Click(object sender, EventArgs e)
@@ -2560,7 +2561,7 @@ public sealed partial class MainForm : CCSkinMain
     /// Each matching process is asked to close its main window first. Kill is used only when that
     /// request cannot be sent. Any error, such as a process that has already exited, is swallowed.
     /// </summary>
-    public void KillProcesses(string processName)
+    public static void KillProcesses(string processName)
     {
         try
         {
@@ -2581,7 +2582,7 @@ public sealed partial class MainForm : CCSkinMain
     /// The image is always re-encoded as JPEG, whatever its original format. Returns null when the
     /// file cannot be loaded.
     /// </summary>
-    protected static string ImageToBase64(string path)
+    internal static string ImageToBase64(string path)
     {
         try
         {
@@ -3766,7 +3767,7 @@ public sealed partial class MainForm : CCSkinMain
         qrBrowser.ScrollBarsEnabled = false;
         qrBrowser.Size = new Size(487, 205);
         qrBrowser.TabIndex = 45;
-        qrBrowser.Url = new Uri("", UriKind.Absolute);
+        qrBrowser.Url = new Uri("", UriKind.Relative);
         browseImageButton.Cursor = Cursors.Hand;
         browseImageButton.Location = new Point(517, 250);
         browseImageButton.Name = "button39";

@@ -1,5 +1,4 @@
 using Baidu.Aip.Ocr;
-using Aspose.Words;
 using CCWin;
 using CCWin.SkinControl;
 using Microsoft.VisualBasic.Devices;
@@ -20,7 +19,6 @@ using System.Threading;
 using System.Web;
 using System.Windows.Forms;
 using ZXing;
-using 疯狂的小编CSharp版.StaticHelper;
 
 namespace 疯狂的小编CSharp版
 {
@@ -114,7 +112,7 @@ namespace 疯狂的小编CSharp版
                 {
                     string url = "http://openapi.youdao.com/ocrapi";
                     Dictionary<string, string> dict = new Dictionary<string, string>();
-                    string base64 = ImgToBase64String(listBox_Images.Items[num].ToString());
+                    string base64 = MainForm.ImageToBase64(listBox_Images.Items[num].ToString());
                     string appkey = "YOUR_YOUDAO_APP_KEY";
                     string type = "10012";
                     string langtype = "en";
@@ -139,7 +137,7 @@ namespace 疯狂的小编CSharp版
                     dict.Add("imageType", imagetype);
                     dict.Add("salt", salt);
                     dict.Add("sign", sign);
-                    string result = Post(url, dict);
+                    string result = MainForm.HttpPost(url, dict);
                     // The lazy group stops at the first "\",\"lang\"" after each "text" key, so
                     // each match covers one recognised line.
                     string wordsRegister = "\"text\":\"(.*?)\",\"lang\"";
@@ -327,7 +325,7 @@ namespace 疯狂的小编CSharp版
 
         private void button_EditDic_Click(object sender, EventArgs e)
         {
-            Form Form3 = new Form3();
+            Form Form3 = new SettingsForm();
             Form3.StartPosition = FormStartPosition.CenterParent;
             Form3.ShowDialog();
         }
@@ -432,7 +430,7 @@ namespace 疯狂的小编CSharp版
                 {
                     // The message names the window that currently holds the clipboard open, to
                     // show who is blocking the copy.
-                    MessageBox.Show(ex.Message + Environment.NewLine + Environment.NewLine + "The problem:" + Environment.NewLine + getOpenClipboardWindowText());
+                    MessageBox.Show(ex.Message + Environment.NewLine + Environment.NewLine + "The problem:" + Environment.NewLine + MainForm.GetClipboardOwnerTitle());
                 }
             }
             else
@@ -454,7 +452,7 @@ namespace 疯狂的小编CSharp版
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message + Environment.NewLine + Environment.NewLine + "The problem:" + Environment.NewLine + getOpenClipboardWindowText());
+                    MessageBox.Show(ex.Message + Environment.NewLine + Environment.NewLine + "The problem:" + Environment.NewLine + MainForm.GetClipboardOwnerTitle());
                 }
 
                 // For "abcdef" with SelectionStart 2 and SelectionLength 2, the head is "ab" and
@@ -516,7 +514,7 @@ namespace 疯狂的小编CSharp版
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message + Environment.NewLine + Environment.NewLine + "The problem:" + Environment.NewLine + getOpenClipboardWindowText());
+                    MessageBox.Show(ex.Message + Environment.NewLine + Environment.NewLine + "The problem:" + Environment.NewLine + MainForm.GetClipboardOwnerTitle());
                 }
             }
             else
@@ -535,7 +533,7 @@ namespace 疯狂的小编CSharp版
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message + Environment.NewLine + Environment.NewLine + "The problem:" + Environment.NewLine + getOpenClipboardWindowText());
+                    MessageBox.Show(ex.Message + Environment.NewLine + Environment.NewLine + "The problem:" + Environment.NewLine + MainForm.GetClipboardOwnerTitle());
                 }
 
                 // The box is emptied even when the copy above failed.
@@ -719,14 +717,14 @@ namespace 疯狂的小编CSharp版
 
             if (bitmap != null)
             {
-                string OutTimeStr = TimeHelper.GetCurrentTime_Digit();
+                string OutTimeStr = DateTimeUtil.GetCurrentTime_Digit();
                 // The capture is saved as a JPEG on the desktop, named after the current time in
                 // digits.
                 string Out_Url = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory) + @"\" + OutTimeStr + ".jpg";
                 // Deleting first removes a file of the same name left by an earlier run.
                 File.Delete(Out_Url);
                 bitmap.Save(Out_Url, System.Drawing.Imaging.ImageFormat.Jpeg);
-                KillProc("Capture.exe");
+                MainForm.KillProcesses("Capture.exe");
 
                 try
                 {
@@ -743,7 +741,7 @@ namespace 疯狂的小编CSharp版
                         fystr += jarray[i]["words"].ToString() + "\r\n";
                         // Each write builds a new time-based name, so a name change during the
                         // loop splits the lines over several files.
-                        string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory) + @"\" + TimeHelper.GetCurrentTime_Digit() + ".txt";
+                        string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory) + @"\" + DateTimeUtil.GetCurrentTime_Digit() + ".txt";
                         File.WriteAllText(path, fystr, Encoding.UTF8);
                     }
                 }
@@ -812,8 +810,8 @@ namespace 疯狂的小编CSharp版
                 return;
             }
             var zxingqr = new ZxingQR(
-                DirectoryHelper.GetDesktopDirectoryWithSlash() +
-                "QR" + TimeHelper.GetCurrentTime_Digit() + ".png",
+                PathProvider.DesktopPathWithSuffix() +
+                "QR" + DateTimeUtil.GetCurrentTime_Digit() + ".png",
                 textBox_QR.Text,
                 textBox_Logo.Text.TrimEnd(),
                 300,
@@ -848,7 +846,41 @@ namespace 疯狂的小编CSharp版
 
         private void 正版注册ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            GenericSingleton<Register>.CreateInstrance().Show();
+            GenericSingleton<TextCopyForm>.CreateInstrance().Show();
+        }
+
+        /// <summary>
+        /// 排版：删除空行，段首缩进
+        /// </summary>
+        private void DoTypesetting()
+        {
+            skinTextBox_Source.Text = Tools.UseIndentBeforePara(Tools.RemoveBlankLines(skinTextBox_Source.Text));
+        }
+
+        /// <summary>
+        /// 文章排版：删除空行，段首缩进，段间空一行
+        /// </summary>
+        private void DoTypesetting_Passage()
+        {
+            DoTypesetting();
+            skinTextBox_Source.Text = Regex.Replace(skinTextBox_Source.Text, "\r\n", "\r\n\r\n", RegexOptions.None);
+        }
+
+        /// <summary>
+        /// 新闻排版：删除空行和段首空格，段间空一行
+        /// </summary>
+        private void DoTypesetting_News()
+        {
+            skinTextBox_Source.Text = Tools.RemoveParaSpace(Tools.RemoveBlankLines(skinTextBox_Source.Text));
+            skinTextBox_Source.Text = Regex.Replace(skinTextBox_Source.Text, "\r\n", "\r\n\r\n", RegexOptions.None);
+        }
+
+        /// <summary>
+        /// 删除HTML标记并还原实体
+        /// </summary>
+        public static string RemoveHtmlTags(string html)
+        {
+            return HttpUtility.HtmlDecode(Regex.Replace(html, "<[^>]*>", string.Empty));
         }
     }
 }

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
-using static 疯狂的小编CSharp版.StaticHelper;
 
 namespace 疯狂的小编CSharp版
 {
@@ -181,7 +180,7 @@ namespace 疯狂的小编CSharp版
 
         // 构造函数(不使用logo图片,使用默认存储路径)
         public ZxingQR(string content, double width, double height)
-            : this(DirectoryHelper.GetDesktopDirectoryWithSlash() + "QR" + TimeHelper.GetCurrentTime_Digit() + ".png", content, "", width, height)
+            : this(PathProvider.DesktopPathWithSuffix() + "QR" + DateTimeUtil.GetCurrentTime_Digit() + ".png", content, "", width, height)
         {
         }
 

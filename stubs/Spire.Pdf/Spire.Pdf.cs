@@ -1,0 +1,66 @@
+// Stand-in for Spire.Pdf, a paid library that no registry serves here. Saving a PDF as a Word
+// document is handed on to LibreOffice (headless, PDF import filter).
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace Spire.Pdf
+{
+    public enum FileFormat
+    {
+        DOC
+    }
+
+    public class PdfDocument
+    {
+        private string source;
+
+        public void LoadFromFile(string path)
+        {
+            source = path;
+        }
+
+        public void SaveToFile(string path, FileFormat format)
+        {
+            LibreOffice.Convert(source, path, "doc", "--infilter=writer_pdf_import");
+        }
+    }
+
+    /// <summary>以无界面的 LibreOffice 转换文件，Spire.Doc 的替身也用它。</summary>
+    internal static class LibreOffice
+    {
+        internal static void Convert(string source, string target, string format, string options)
+        {
+            string work = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(work);
+            try
+            {
+                string arguments = string.Format("-env:UserInstallation=file://{0}/profile --headless {1} --convert-to {2} --outdir \"{0}\" \"{3}\"",
+                    work, options, format, source);
+                var info = new ProcessStartInfo("soffice", arguments)
+                {
+                    UseShellExecute = false,
+                    RedirectStandardOutput = true,
+                    RedirectStandardError = true
+                };
+                using (Process process = Process.Start(info))
+                {
+                    process.ErrorDataReceived += (s, e) => { };
+                    process.BeginErrorReadLine();
+                    process.StandardOutput.ReadToEnd();
+                    process.WaitForExit();
+                }
+                string result = Path.Combine(work, Path.GetFileNameWithoutExtension(source) + "." + format);
+                if (!File.Exists(result))
+                {
+                    throw new IOException("LibreOffice 未能转换：" + source);
+                }
+                File.Copy(result, target, true);
+            }
+            finally
+            {
+                Directory.Delete(work, true);
+            }
+        }
+    }
+}

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Builds MainForm as the program does, in a fresh working directory, and drives it: fields are
+/// read and set by name and handlers are called as a click would call them. Message boxes that a
+/// handler opens are answered with OK and their texts kept.
+/// </summary>
+internal sealed class FormDriver : IDisposable
+{
+    private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+    public readonly MainForm Form;
+    public readonly string Dir;
+    public readonly List<string> Messages = new List<string>();
+
+    /// <param name="settings">lines of the settings file isEncodeMode, written before the form loads</param>
+    public FormDriver(params string[] settings)
+    {
+        Dir = Path.Combine(Path.GetTempPath(), "qrtest-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Dir);
+        Environment.CurrentDirectory = Dir;
+        if (settings.Length > 0)
+        {
+            File.WriteAllLines(Path.Combine(Dir, "isEncodeMode"), settings);
+        }
+        Form = new MainForm();
+        Form.Show();
+        Application.DoEvents();
+    }
+
+    public T Get<T>(string field)
+    {
+        return (T)typeof(MainForm).GetField(field, Any).GetValue(Form);
+    }
+
+    /// <summary>Calls a method of the form; a handler gets (the form, null) unless arguments are given.</summary>
+    public object Call(string method, params object[] args)
+    {
+        MethodInfo info = typeof(MainForm).GetMethod(method, Any);
+        if (args.Length == 0 && info.GetParameters().Length == 2)
+        {
+            args = new object[] { Form, null };
+        }
+        return Answering(() => info.Invoke(Form, args));
+    }
+
+    /// <summary>Runs an action while every message box it opens is read and closed.</summary>
+    public object Answering(Func<object> action)
+    {
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form open in new List<Form>(Application.OpenForms.Cast()))
+            {
+                if (open.GetType().Name == "MessageBoxForm")
+                {
+                    Messages.Add((string)open.GetType().GetField("msgbox_text", Any).GetValue(open));
+                    open.Close();
+                }
+            }
+        };
+        timer.Start();
+        try
+        {
+            return action();
+        }
+        catch (TargetInvocationException ex)
+        {
+            throw ex.InnerException;
+        }
+        finally
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+    }
+
+    public string ReadFile(string name)
+    {
+        return File.ReadAllText(Path.Combine(Dir, name));
+    }
+
+    public void Dispose()
+    {
+        Answering(() => { Form.Close(); return null; });
+        Form.Dispose();
+        Environment.CurrentDirectory = Path.GetTempPath();
+        Directory.Delete(Dir, true);
+    }
+}
+
+internal static class FormCollectionExtensions
+{
+    public static IEnumerable<Form> Cast(this FormCollection forms)
+    {
+        foreach (Form form in forms)
+        {
+            yield return form;
+        }
+    }
+}
