@@ -51,19 +51,51 @@ internal sealed class FormDriver : IDisposable
         return Answering(() => info.Invoke(Form, args));
     }
 
+    /// <summary>
+    /// Called with each dialog a handler opens: the CommonDialog (file, folder, colour, font) or the
+    /// modal form. A dialog still open afterwards is closed, which cancels a common dialog.
+    /// </summary>
+    public Action<object> OnDialog;
+
+    /// <summary>The modal forms and dialogs that were opened, by type name.</summary>
+    public readonly List<string> Dialogs = new List<string>();
+
     /// <summary>Runs an action while every message box it opens is read and closed.</summary>
     public object Answering(Func<object> action)
     {
+        var seen = new HashSet<Form>();
         var timer = new Timer { Interval = 100 };
         timer.Tick += (s, e) =>
         {
             foreach (Form open in new List<Form>(Application.OpenForms.Cast()))
             {
+                if (open == Form || !open.Visible || !seen.Add(open))
+                {
+                    continue;
+                }
                 if (open.GetType().Name == "MessageBoxForm")
                 {
                     Messages.Add((string)open.GetType().GetField("msgbox_text", Any).GetValue(open));
                     open.Close();
+                    continue;
                 }
+                FieldInfo owner = open.GetType().GetField("owner", Any);
+                object dialog = owner != null ? owner.GetValue(open) : open;
+                Dialogs.Add(dialog.GetType().Name);
+                Action<object> onDialog = OnDialog;
+                // Posted rather than run here, so that message boxes the dialog opens are still
+                // answered by this timer.
+                open.BeginInvoke((Action)(() =>
+                {
+                    if (onDialog != null)
+                    {
+                        onDialog(dialog);
+                    }
+                    if (open.Visible)
+                    {
+                        open.Close();
+                    }
+                }));
             }
         };
         timer.Start();
@@ -80,6 +112,19 @@ internal sealed class FormDriver : IDisposable
             timer.Stop();
             timer.Dispose();
         }
+    }
+
+    /// <summary>Types a path into an open or save dialog and presses its OK button.</summary>
+    public static void Choose(object fileDialog, string path)
+    {
+        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(fileDialog)).Text = path;
+        ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(fileDialog)).PerformClick();
+    }
+
+    /// <summary>Presses the OK button of a dialog that has one (colour, font, folder).</summary>
+    public static void Accept(object dialog)
+    {
+        ((Button)dialog.GetType().GetField("okButton", Any).GetValue(dialog)).PerformClick();
     }
 
     public string ReadFile(string name)
