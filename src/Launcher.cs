@@ -45,10 +45,14 @@ public static class Launcher
     }
 
     /// <summary>
-    /// 按规则文件逐行替换，每行为“查找+分隔符+替换”
+    /// 按规则文件逐行替换，每行为“查找+分隔符+替换”；没有规则文件时不替换
     /// </summary>
     public static string pq(string text, string rulesFile, string separator, Encoding encoding)
     {
+        if (!File.Exists(rulesFile))
+        {
+            return text;
+        }
         foreach (string line in File.ReadAllLines(rulesFile, encoding))
         {
             int index = line.IndexOf(separator, StringComparison.Ordinal);

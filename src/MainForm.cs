@@ -2685,9 +2685,7 @@ public sealed partial class MainForm : CCSkinMain
         graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
         // The back colour fills the whole rectangle before the text is drawn.
         graphics.FillRectangle(new SolidBrush(backColor), rectangle);
-        // Text is always drawn with a black brush, so the foreColor parameter has no effect on the
-        // output.
-        graphics.DrawString(text, font, Brushes.Black, rectangle, format);
+        graphics.DrawString(text, font, new SolidBrush(foreColor), rectangle, format);
         return bitmap;
     }
     #endregion
