@@ -2250,9 +2250,9 @@ public sealed partial class MainForm : CCSkinMain
             MessageBox.Show(@"显示的文字或插入的图片为空,请重新输入或插入图片,生成两维码。", @"温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             return;
         }
-        // The picture is rendered at 300 by 300 into a time-stamped PNG next to the desktop path
-        // given by PathProvider.
-        HtmlImageRenderer renderer = new HtmlImageRenderer(PathProvider.DesktopPathWithSuffix() + @"\" + DateTimeUtil.GetDateTimeText() + @".png", qrContentTextBox.Text, imagePathTextBox.Text.TrimEnd(), 300d, 300d);
+        // The picture is rendered at 300 by 300 into a time-stamped PNG on the desktop given by
+        // PathProvider.
+        HtmlImageRenderer renderer = new HtmlImageRenderer(Path.Combine(PathProvider.DesktopPath(), DateTimeUtil.GetDateTimeText() + @".png"), qrContentTextBox.Text, imagePathTextBox.Text.TrimEnd(), 300d, 300d);
         string path = renderer.SaveWithLogo();
         // Image.FromFile keeps the file locked for as long as the picture box holds the image.
         qrImagePictureBox.Image = Image.FromFile(path);

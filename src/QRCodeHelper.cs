@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using ZXing;
 using ZXing.QrCode;
+using ZXing.QrCode.Internal;
 
 /// <summary>
 /// 二维码生成与合成
@@ -24,7 +25,9 @@ public static class QRCodeHelper
             CharacterSet = "UTF-8",
             Width = size,
             Height = size,
-            Margin = 1
+            Margin = 1,
+            // The highest level, so the code still reads with a logo over its centre.
+            ErrorCorrection = ErrorCorrectionLevel.H
         };
         return writer.Write(content);
     }
