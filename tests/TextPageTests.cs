@@ -313,7 +313,7 @@ public class TextPageTests
             string host = Path.Combine(Path.GetDirectoryName(program), "..", "..", "..", "src", "bin", "Debug", "两维码");
             using (Process other = Process.Start(new ProcessStartInfo(host, "\"" + program + "\"") { UseShellExecute = false }))
             {
-                Thread.Sleep(3000);
+                Thread.Sleep(1000);
                 driver.Call("ExitMenuItem_Click");
                 Assert.True(other.WaitForExit(10000));
             }
