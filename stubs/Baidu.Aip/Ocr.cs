@@ -16,7 +16,7 @@ namespace Baidu.Aip.Ocr
         {
         }
 
-        /// <summary>识别超时，毫秒。</summary>
+        /// <summary>识别超时，毫秒；本地识别不用它。</summary>
         public int Timeout { get; set; }
 
         public JObject GeneralBasic(byte[] image, Dictionary<string, object> options = null)
@@ -53,11 +53,7 @@ namespace Baidu.Aip.Ocr
                     process.ErrorDataReceived += (s, e) => { };
                     process.BeginErrorReadLine();
                     output = process.StandardOutput.ReadToEnd();
-                    if (!process.WaitForExit(Timeout > 0 ? Math.Max(Timeout, 60000) : 60000))
-                    {
-                        process.Kill();
-                        throw new TimeoutException("tesseract");
-                    }
+                    process.WaitForExit();
                 }
                 var words = new JArray();
                 foreach (string line in output.Split('\n'))
