@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -67,7 +68,7 @@ internal sealed class FormDriver : IDisposable
         var timer = new Timer { Interval = 100 };
         timer.Tick += (s, e) =>
         {
-            foreach (Form open in new List<Form>(Application.OpenForms.Cast()))
+            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (open == Form || !open.Visible || !seen.Add(open))
                 {
@@ -127,27 +128,11 @@ internal sealed class FormDriver : IDisposable
         ((Button)dialog.GetType().GetField("okButton", Any).GetValue(dialog)).PerformClick();
     }
 
-    public string ReadFile(string name)
-    {
-        return File.ReadAllText(Path.Combine(Dir, name));
-    }
-
     public void Dispose()
     {
         Answering(() => { Form.Close(); return null; });
         Form.Dispose();
         Environment.CurrentDirectory = Path.GetTempPath();
         Directory.Delete(Dir, true);
-    }
-}
-
-internal static class FormCollectionExtensions
-{
-    public static IEnumerable<Form> Cast(this FormCollection forms)
-    {
-        foreach (Form form in forms)
-        {
-            yield return form;
-        }
     }
 }
