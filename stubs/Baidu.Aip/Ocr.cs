@@ -3,9 +3,7 @@
 // service's JSON shape: {"words_result_num": n, "words_result": [{"words": line}, ...]}.
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
-using System.Text;
 using Newtonsoft.Json.Linq;
 
 namespace Baidu.Aip.Ocr
@@ -40,21 +38,7 @@ namespace Baidu.Aip.Ocr
             try
             {
                 File.WriteAllBytes(path, image);
-                var info = new ProcessStartInfo("tesseract", "\"" + path + "\" stdout -l chi_sim+eng")
-                {
-                    UseShellExecute = false,
-                    RedirectStandardOutput = true,
-                    RedirectStandardError = true,
-                    StandardOutputEncoding = Encoding.UTF8
-                };
-                string output;
-                using (Process process = Process.Start(info))
-                {
-                    process.ErrorDataReceived += (s, e) => { };
-                    process.BeginErrorReadLine();
-                    output = process.StandardOutput.ReadToEnd();
-                    process.WaitForExit();
-                }
+                string output = ExternalProgram.Run("tesseract", "\"" + path + "\" stdout -l chi_sim+eng");
                 var words = new JArray();
                 foreach (string line in output.Split('\n'))
                 {

@@ -1,7 +1,6 @@
 // Stand-in for O2S.Components.PDFRender4NET, which no registry serves. Page counts come from pdfinfo
 // and page images from pdftoppm (poppler-utils).
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
@@ -16,7 +15,7 @@ namespace O2S.Components.PDFRender4NET
         private PDFFile(string path)
         {
             this.path = path;
-            Match match = Regex.Match(Run("pdfinfo", "\"" + path + "\""), @"^Pages:\s*(\d+)", RegexOptions.Multiline);
+            Match match = Regex.Match(ExternalProgram.Run("pdfinfo", "\"" + path + "\""), @"^Pages:\s*(\d+)", RegexOptions.Multiline);
             if (!match.Success)
             {
                 throw new IOException("不是可读的 PDF 文件：" + path);
@@ -36,7 +35,7 @@ namespace O2S.Components.PDFRender4NET
         {
             string prefix = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             int page = pageIndex + 1;
-            Run("pdftoppm", string.Format(CultureInfo.InvariantCulture, "-png -singlefile -r {0} -f {1} -l {1} \"{2}\" \"{3}\"", dpi, page, path, prefix));
+            ExternalProgram.Run("pdftoppm", string.Format(CultureInfo.InvariantCulture, "-png -singlefile -r {0} -f {1} -l {1} \"{2}\" \"{3}\"", dpi, page, path, prefix));
             string file = prefix + ".png";
             try
             {
@@ -53,24 +52,6 @@ namespace O2S.Components.PDFRender4NET
 
         public void Dispose()
         {
-        }
-
-        private static string Run(string program, string arguments)
-        {
-            var info = new ProcessStartInfo(program, arguments)
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true
-            };
-            using (Process process = Process.Start(info))
-            {
-                process.ErrorDataReceived += (s, e) => { };
-                process.BeginErrorReadLine();
-                string output = process.StandardOutput.ReadToEnd();
-                process.WaitForExit();
-                return output;
-            }
         }
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for Spire.Pdf, a paid library that no registry serves here. Saving a PDF as a Word
 // document is handed on to LibreOffice (headless, PDF import filter).
 using System;
-using System.Diagnostics;
 using System.IO;
 
 namespace Spire.Pdf
@@ -37,19 +36,7 @@ namespace Spire.Pdf
             {
                 string arguments = string.Format("-env:UserInstallation=file://{0}/profile --headless {1} --convert-to {2} --outdir \"{0}\" \"{3}\"",
                     work, options, format, source);
-                var info = new ProcessStartInfo("soffice", arguments)
-                {
-                    UseShellExecute = false,
-                    RedirectStandardOutput = true,
-                    RedirectStandardError = true
-                };
-                using (Process process = Process.Start(info))
-                {
-                    process.ErrorDataReceived += (s, e) => { };
-                    process.BeginErrorReadLine();
-                    process.StandardOutput.ReadToEnd();
-                    process.WaitForExit();
-                }
+                ExternalProgram.Run("soffice", arguments);
                 string result = Path.Combine(work, Path.GetFileNameWithoutExtension(source) + "." + format);
                 if (!File.Exists(result))
                 {
