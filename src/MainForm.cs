@@ -2177,7 +2177,7 @@ public sealed partial class MainForm : CCSkinMain
         // File.Delete does nothing when the file is missing, so this only clears a leftover file
         // with the same time-stamp name.
         File.Delete(imagePath);
-        image.Save(imagePath, ImageFormat.Jpeg);
+        image.Save(imagePath.Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Jpeg);
         KillProcesses(@"issCutPic");
         try
         {
@@ -2479,7 +2479,7 @@ public sealed partial class MainForm : CCSkinMain
                         // "480_a.jpg".
                         if (bitmap.Width >= width)
                         {
-                            BitmapResizer.qs(bitmap, width, 0).Save(Path.GetDirectoryName(path) + @"\" + width.ToString() + @"_" + Path.GetFileNameWithoutExtension(path) + @".jpg", ImageFormat.Jpeg);
+                            BitmapResizer.qs(bitmap, width, 0).Save((Path.GetDirectoryName(path) + @"\" + width.ToString() + @"_" + Path.GetFileNameWithoutExtension(path) + @".jpg").Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Jpeg);
                         }
                     }
                 }
@@ -2728,7 +2728,7 @@ public sealed partial class MainForm : CCSkinMain
         string desktop = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
 
         // The JPG name is a time stamp, so each click writes a new desktop file.
-        bitmap.Save(desktop + @"\" + DateTimeUtil.GetDateTimeText() + @".jpg", ImageFormat.Jpeg);
+        bitmap.Save((desktop + @"\" + DateTimeUtil.GetDateTimeText() + @".jpg").Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Jpeg);
     }
 
     private void PreviewBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)

@@ -63,7 +63,7 @@ public static partial class PdfPageExporter
             // The renderer takes a 0-based index, hence the minus one. The resolution is 56 times
             // the numeric value of the scale, so a scale of 2 renders at 112.
             System.Drawing.Bitmap bitmap = pdfile.GetPageImage(pageIndex - 1, 56 * (int)compression);
-            bitmap.Save(outDir + fileName + pageIndex.ToString() + "." + imageFormat.ToString(), imageFormat);
+            bitmap.Save((outDir + fileName + pageIndex.ToString() + "." + imageFormat.ToString()).Replace('\\', Path.DirectorySeparatorChar), imageFormat);
             // Each bitmap is disposed inside the loop, so only one page image is held in memory at
             // a time.
             bitmap.Dispose();

@@ -129,7 +129,6 @@ public class FilePageTests
             {
                 Assert.Equal(Math.Round(8.5 * 168), page.Width, 0);
             }
-            Array.ForEach(pages, Remove);
         }
     }
 
@@ -148,7 +147,6 @@ public class FilePageTests
             Run(driver, 4, docx);
             string[] pages = Saved(driver.Dir, "word", ".Jpeg");
             Assert.Single(pages);
-            Remove(pages[0]);
         }
     }
 
@@ -169,7 +167,6 @@ public class FilePageTests
             {
                 Assert.Equal(new Size(480, 300), image.Size);
             }
-            Remove(made[0]);
         }
     }
 
@@ -192,9 +189,9 @@ public class FilePageTests
             Assert.Equal(20, box.SelectionFont.Size);
 
             string desktop = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
-            string[] before = Jpgs(desktop);
+            string[] before = Saved(desktop, "", ".jpg");
             driver.Call("ToJpgButton_Click");
-            string made = Jpgs(desktop).Except(before).Single();
+            string made = Saved(desktop, "", ".jpg").Except(before).Single();
             using (var image = new Bitmap(made))
             {
                 Color corner = image.GetPixel(0, 0);
@@ -210,34 +207,13 @@ public class FilePageTests
                 }
                 Assert.True(red);
             }
-            Remove(made);
+            File.Delete(made);
         }
     }
 
-    private static string[] Jpgs(string desktop)
-    {
-        return Saved(desktop, "", ".jpg");
-    }
-
-    /// <summary>
-    /// Images are saved through GDI+, which keeps the '\' the code joins onto a folder: they land
-    /// beside that folder, named "folder\name".
-    /// </summary>
     private static string[] Saved(string folder, string prefix, string extension)
     {
-        string start = Path.GetFileName(folder) + "\\" + prefix;
-        return Directory.GetFiles(Path.GetDirectoryName(folder))
-            .Where(f => f.Substring(f.LastIndexOf('/') + 1).StartsWith(start, StringComparison.Ordinal) && f.EndsWith(extension, StringComparison.Ordinal))
-            .ToArray();
-    }
-
-    /// <summary>Deletes such a file; File.Delete would map its '\' to a folder separator.</summary>
-    private static void Remove(string path)
-    {
-        using (var rm = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("rm", "-f -- \"" + path + "\"") { UseShellExecute = false }))
-        {
-            rm.WaitForExit();
-        }
+        return Directory.GetFiles(folder, prefix + "*" + extension);
     }
 
     private static void Run(FormDriver driver, int command, params string[] files)
