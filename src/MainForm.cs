@@ -929,10 +929,10 @@ public sealed partial class MainForm : CCSkinMain
         {
             string extension = Path.GetExtension(files[i].ToLower());
             // Only .txt, .docx and .doc files are accepted here, compared in lower case. Paths are
-            // stored in lower case as well.
+            // stored as they were dropped.
             if (extension == @".txt" || extension == @".docx" || extension == @".doc")
             {
-                var item = new SkinListBoxItem(files[i].ToLower());
+                var item = new SkinListBoxItem(files[i]);
                 batchFileListBox.Items.Add(item);
             }
         }
@@ -2121,7 +2121,7 @@ public sealed partial class MainForm : CCSkinMain
         {
             extension = Path.GetExtension(files[i].ToLower());
             // Only these image extensions are added, compared in lower case. Unlike the other
-            // lists, paths here are added as plain strings, in their original case.
+            // lists, paths here are added as plain strings rather than list items.
             if (extension == @".jpg" || extension == @".gif" || extension == @".jpeg" || extension == @".png" || extension == @".bmp" || extension == @".tif")
             {
                 ocrFileListBox.Items.Add(files[i]);
@@ -2503,7 +2503,7 @@ public sealed partial class MainForm : CCSkinMain
                 {
                     if (Path.GetExtension(files[i].ToLower()) == @".pdf")
                     {
-                        convertFileListBox.Items.Add(new SkinListBoxItem(files[i].ToLower()));
+                        convertFileListBox.Items.Add(new SkinListBoxItem(files[i]));
                     }
                 }
                 break;
@@ -2514,7 +2514,7 @@ public sealed partial class MainForm : CCSkinMain
                     string extension = Path.GetExtension(files[i].ToLower());
                     if (extension == @".docx" || extension == @".doc")
                     {
-                        convertFileListBox.Items.Add(new SkinListBoxItem(files[i].ToLower()));
+                        convertFileListBox.Items.Add(new SkinListBoxItem(files[i]));
                     }
                 }
                 break;
@@ -2524,7 +2524,7 @@ public sealed partial class MainForm : CCSkinMain
                     string extension = Path.GetExtension(files[i].ToLower());
                     if (extension == @".jpg" || extension == @".gif" || extension == @".png" || extension == @".jpeg" || extension == @".bmp" || extension == @".tif")
                     {
-                        convertFileListBox.Items.Add(new SkinListBoxItem(files[i].ToLower()));
+                        convertFileListBox.Items.Add(new SkinListBoxItem(files[i]));
                     }
                 }
                 break;

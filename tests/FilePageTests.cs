@@ -20,7 +20,7 @@ public class FilePageTests
         using (var driver = new FormDriver())
         {
             var list = driver.Get<SkinListBox>("batchFileListBox");
-            string folder = Directory.CreateDirectory(Path.Combine(driver.Dir, "in")).FullName;
+            string folder = Directory.CreateDirectory(Path.Combine(driver.Dir, "In")).FullName;
             File.WriteAllText(Path.Combine(folder, "a.txt"), "a");
             File.WriteAllText(Path.Combine(folder, "b.md"), "b");
             File.WriteAllText(Path.Combine(folder, "c.png"), "c");
@@ -31,7 +31,8 @@ public class FilePageTests
             Drop(driver, "BatchFileListBox_DragDrop", Path.Combine(folder, "a.txt"), Path.Combine(folder, "b.md"), Path.Combine(folder, "d.DOCX"));
             string[] names = Names(list);
             Array.Sort(names, 1, 2);
-            Assert.Equal(new[] { "a.txt", "a.txt", "b.md", "a.txt", "d.docx" }, names);
+            Assert.Equal(new[] { "a.txt", "a.txt", "b.md", "a.txt", "d.DOCX" }, names);
+            Assert.Equal(Path.Combine(folder, "d.DOCX"), list.Items[4].Text);
             list.SelectedIndex = 1;
             driver.Call("RemoveSelectedButton_Click");
             Assert.Equal(4, list.Items.Count);
@@ -84,7 +85,7 @@ public class FilePageTests
             Drop(driver, "ConvertFileListBox_DragDrop", "/x/a.pdf");
             Assert.Equal(0, list.Items.Count);
 
-            string folder = Directory.CreateDirectory(Path.Combine(driver.Dir, "in")).FullName;
+            string folder = Directory.CreateDirectory(Path.Combine(driver.Dir, "In")).FullName;
             File.WriteAllText(Path.Combine(folder, "a.pdf"), "");
             File.WriteAllText(Path.Combine(folder, "b.docx"), "");
             File.WriteAllText(Path.Combine(folder, "c.jpg"), "");
@@ -99,8 +100,9 @@ public class FilePageTests
             commands.SelectedIndex = 5;
             Assert.True(driver.Get<TextBox>("widthTextBox").Visible);
             driver.Call("ConvertAddFolderButton_Click");
-            Drop(driver, "ConvertFileListBox_DragDrop", "/x/a.pdf", "/x/B.PNG");
-            Assert.Equal(new[] { "b.docx", "b.docx", "c.jpg", "b.png" }, Names(list));
+            Drop(driver, "ConvertFileListBox_DragDrop", Path.Combine(folder, "a.pdf"), Path.Combine(folder, "B.PNG"));
+            Assert.Equal(new[] { "b.docx", "b.docx", "c.jpg", "B.PNG" }, Names(list));
+            Assert.Equal(Path.Combine(folder, "B.PNG"), list.Items[3].Text);
             list.SelectedIndex = 0;
             driver.Call("ConvertRemoveButton_Click");
             Assert.Equal(3, list.Items.Count);
