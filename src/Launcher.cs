@@ -322,7 +322,7 @@ public static class Launcher
     /// </summary>
     public static string qj(string text)
     {
-        return Regex.Replace(text, @"[ \u3000\t]", string.Empty);
+        return Tools.RemoveSpaceInPara(text);
     }
 
     /// <summary>
