@@ -119,7 +119,6 @@ public class FilePageTests
             string pdf = Path.Combine(driver.Dir, "two.pdf");
             MakePdf(pdf, "First page", "Second page");
             Run(driver, 0, pdf);
-            Assert.True(new FileInfo(Path.Combine(driver.Dir, "two.doc")).Length > 0);
             Run(driver, 1, pdf);
             string text = File.ReadAllText(Path.Combine(driver.Dir, "two.txt"));
             Assert.Contains("First page", text);
@@ -130,6 +129,14 @@ public class FilePageTests
             using (var page = new Bitmap(pages[0]))
             {
                 Assert.Equal(Math.Round(8.5 * 168), page.Width, 0);
+            }
+            Run(driver, 3, Path.Combine(driver.Dir, "two.doc"));
+            using (PdfDocument word = PdfDocument.Open(pdf))
+            {
+                string[] texts = word.GetPages().Select(p => p.Text).ToArray();
+                Assert.Contains("First page", texts[0]);
+                Assert.DoesNotContain("Second page", texts[0]);
+                Assert.Contains(texts.Skip(1), later => later.Contains("Second page"));
             }
         }
     }

@@ -1,5 +1,6 @@
 // Stand-in for Spire.Pdf, a paid library that no registry serves here. Saving a PDF as a Word
-// document is handed on to LibreOffice (headless, PDF import filter).
+// document takes its text out with poppler's pdftotext (a form feed between pages) and hands that
+// on to LibreOffice's text import (headless), which starts a new page at each form feed but the last.
 using System;
 using System.IO;
 
@@ -21,7 +22,17 @@ namespace Spire.Pdf
 
         public void SaveToFile(string path, FileFormat format)
         {
-            LibreOffice.Convert(source, path, "doc", "--infilter=writer_pdf_import");
+            string text = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+            try
+            {
+                ExternalProgram.Run("pdftotext", string.Format("-enc UTF-8 \"{0}\" \"{1}\"", source, text));
+                File.WriteAllText(text, File.ReadAllText(text).TrimEnd('\f'));
+                LibreOffice.Convert(text, path, "doc", "\"--infilter=Text (encoded):UTF8,,,\"");
+            }
+            finally
+            {
+                File.Delete(text);
+            }
         }
     }
 
