@@ -25,8 +25,7 @@ namespace Spire.Pdf
             string text = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
             try
             {
-                ExternalProgram.Run("pdftotext", string.Format("-enc UTF-8 \"{0}\" \"{1}\"", source, text));
-                File.WriteAllText(text, File.ReadAllText(text).TrimEnd('\f'));
+                File.WriteAllText(text, ExternalProgram.Run("pdftotext", "-enc UTF-8 \"" + source + "\" -").TrimEnd('\f'));
                 LibreOffice.Convert(text, path, "doc", "\"--infilter=Text (encoded):UTF8,,,\"");
             }
             finally
