@@ -34,7 +34,7 @@ public sealed class HtmlImageRenderer
     /// The logo path starts empty, so SaveWithLogo needs SetLogoPath first.
     /// </summary>
     public HtmlImageRenderer(String txtcode, Double imghight, Double imgwxth)
-        : this(PathProvider.DesktopPathWithSuffix() + "//" + DateTimeUtil.GetDateTimeText() + "a123.png", txtcode, string.Empty, imghight, imgwxth)
+        : this(PathProvider.DesktopPathWithSuffix() + "//" + DateTimeUtil.GetCurrentTime_Digit() + "a123.png", txtcode, string.Empty, imghight, imgwxth)
     {
 
 
@@ -118,7 +118,7 @@ public sealed class HtmlImageRenderer
     }//获得输出路径
     public void SetOutputPath(string imgpath)
     {
-        if (File.Exists(imgpath))
+        if (Directory.Exists(Path.GetDirectoryName(Path.Combine(PathProvider.CurrentDirectory(), imgpath))))
         {
             if (imgpath.Length > 2)
             {
@@ -134,14 +134,13 @@ public sealed class HtmlImageRenderer
     public string SaveWithLogo()
     {
         //------------置于二维码上的头像
-        System.Drawing.Bitmap un = QRCodeHelper.Create(txtCode1, (int)imgHight1);
-        Bitmap bm = new Bitmap(imgDir1);
-        Bitmap kk = QRCodeHelper.MergeQrImg(un,bm, 0.23);
-        kk.Save(imgPath1, ImageFormat.Png);
-        // The composed image is saved before any of the three bitmaps is released.
-        kk.Dispose();
-        un.Dispose();
-        bm.Dispose();
+        using (System.Drawing.Bitmap un = QRCodeHelper.Create(txtCode1, (int)imgHight1))
+        using (Bitmap bm = new Bitmap(imgDir1))
+        using (Bitmap kk = QRCodeHelper.MergeQrImg(un,bm, 0.23))
+        {
+            // The composed image is saved before any of the three bitmaps is released.
+            kk.Save(imgPath1, ImageFormat.Png);
+        }
         return imgPath1;
     }
 
@@ -164,11 +163,11 @@ public sealed class HtmlImageRenderer
         options.Margin = 1;
         //-------声明类型
         writer.Options = options;
-        Bitmap map = writer.Write(txtCode1);
-
-        string path = imgPath1;
-        map.Save(path, ImageFormat.Png);
-        map.Dispose();
+        using (Bitmap map = writer.Write(txtCode1))
+        {
+            string path = imgPath1;
+            map.Save(path, ImageFormat.Png);
+        }
     }
     private string read(System.Drawing.Bitmap img)
     {

@@ -450,9 +450,9 @@ public sealed partial class MainForm : CCSkinMain
             text = Launcher.pq(text, @"删除空行", @"$", Encoding.UTF8);
         }
         // The plain find-and-replace runs after all option steps, so it sees the converted text
-        // rather than the original input. An empty find string makes string.Replace throw
-        // ArgumentException.
-        if (replaceCheckBox.Checked)
+        // rather than the original input. An empty find string is skipped, as string.Replace
+        // would throw ArgumentException.
+        if (replaceCheckBox.Checked && !GeneralUtil.IsNullOrEmpty(findTextBox.Text))
         {
             text = text.Replace(findTextBox.Text, replaceWithTextBox.Text);
         }
@@ -508,7 +508,7 @@ public sealed partial class MainForm : CCSkinMain
     {
         string text = outputTextBox.Text;
         text = Launcher.ps(Launcher.pr(Launcher.pq(text)));
-        if (replaceCheckBox.Checked)
+        if (replaceCheckBox.Checked && !GeneralUtil.IsNullOrEmpty(findTextBox.Text))
         {
             text = text.Replace(findTextBox.Text, replaceWithTextBox.Text);
         }
@@ -559,7 +559,7 @@ public sealed partial class MainForm : CCSkinMain
     {
         string text = outputTextBox.Text;
         text = Launcher.px(Launcher.ps(Launcher.pr(Launcher.pq(text))));
-        if (replaceCheckBox.Checked)
+        if (replaceCheckBox.Checked && !GeneralUtil.IsNullOrEmpty(findTextBox.Text))
         {
             text = text.Replace(findTextBox.Text, replaceWithTextBox.Text);
         }
@@ -1146,10 +1146,10 @@ public sealed partial class MainForm : CCSkinMain
                 if (Path.GetExtension(path).ToLower() == @".txt")
                 {
                     text = Launcher.pq(text, @"删除空行", @"$", Encoding.UTF8);
-                    // File.WriteAllText without an encoding writes UTF-8 without a byte order
-                    // mark. The path is rebuilt from the folder and file name, which gives the
+                    // The text is written as UTF-8 with a byte order mark, which the next read
+                    // detects. The path is rebuilt from the folder and file name, which gives the
                     // same file back.
-                    File.WriteAllText(Path.GetDirectoryName(path) + @"\" + Path.GetFileName(path), text);
+                    File.WriteAllText(Path.GetDirectoryName(path) + @"\" + Path.GetFileName(path), text, Encoding.UTF8);
                 }
                 else
                 {
@@ -1367,7 +1367,7 @@ public sealed partial class MainForm : CCSkinMain
                 {
                     text = Launcher.pq(text, @"删除空行", @"$", Encoding.UTF8);
                 }
-                if (replaceCheckBox.Checked)
+                if (replaceCheckBox.Checked && !GeneralUtil.IsNullOrEmpty(findTextBox.Text))
                 {
                     text = text.Replace(findTextBox.Text, replaceWithTextBox.Text);
                 }
@@ -1428,7 +1428,7 @@ public sealed partial class MainForm : CCSkinMain
                 break;
             case 1:
                 text = Launcher.ps(Launcher.pr(Launcher.pq(text)));
-                if (replaceCheckBox.Checked)
+                if (replaceCheckBox.Checked && !GeneralUtil.IsNullOrEmpty(findTextBox.Text))
                 {
                     text = text.Replace(findTextBox.Text, replaceWithTextBox.Text);
                 }
@@ -1480,7 +1480,7 @@ public sealed partial class MainForm : CCSkinMain
                 break;
             case 2:
                 text = Launcher.px(Launcher.ps(Launcher.pr(Launcher.pq(text))));
-                if (replaceCheckBox.Checked)
+                if (replaceCheckBox.Checked && !GeneralUtil.IsNullOrEmpty(findTextBox.Text))
                 {
                     text = text.Replace(findTextBox.Text, replaceWithTextBox.Text);
                 }
@@ -1563,7 +1563,7 @@ public sealed partial class MainForm : CCSkinMain
             foreach (FileInfo file in files)
             {
                 extension = Path.GetExtension(file.FullName.ToString()).ToUpper();
-                if (extension == @".MD" || extension == @".Markdown" || extension == @".TXT" || extension == @".HTM" || extension == @".HTML" || extension == @".ASPX")
+                if (extension == @".JPG" || extension == @".GIF" || extension == @".JPEG" || extension == @".PNG" || extension == @".BMP" || extension == @".TIF")
                 {
                     ocrFileListBox.Items.Add(new SkinListBoxItem(file.FullName.ToString()));
                 }
@@ -1634,6 +1634,10 @@ public sealed partial class MainForm : CCSkinMain
                 parameters = new Dictionary<string, string>();
                 string result;
                 string imageBase64 = ImageToBase64(ocrFileListBox.Items[i].ToString());
+                if (imageBase64 == null)
+                {
+                    continue;
+                }
                 string appId = @"YOUR_APP_ID";
                 string signTime;
                 string appKey = @"YOUR_APP_KEY";
@@ -1799,14 +1803,12 @@ public sealed partial class MainForm : CCSkinMain
                     break;
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            MessageBox.Show(@"转换失败：" + ex.Message, @"温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             return;
         }
-        finally
-        {
-            MessageBox.Show(@"转换成功", @"温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-        }
+        MessageBox.Show(@"转换成功", @"温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
     }
 
     private void SettingsButton_Click(object sender, EventArgs e)
@@ -2158,13 +2160,9 @@ public sealed partial class MainForm : CCSkinMain
         // takes longer is missed.
         Thread.Sleep(2000);
         string imagePath;
-        foreach (Process process in Process.GetProcesses())
+        if (Process.GetProcessesByName(@"issCutPic").Length == 0)
         {
-            if (process.ProcessName.ToUpper() != @"截图.EXE")
-            {
-                MessageBox.Show(@"无法打开截图程序~！", @"温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                break;
-            }
+            MessageBox.Show(@"无法打开截图程序~！", @"温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         Bitmap image = (Bitmap)Clipboard.GetImage();
         if (image == null)
@@ -2172,7 +2170,7 @@ public sealed partial class MainForm : CCSkinMain
             WindowState = FormWindowState.Normal;
             return;
         }
-        string stamp = DateTimeUtil.GetDateTimeText();
+        string stamp = DateTimeUtil.GetCurrentTime_Digit();
         imagePath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + @"\" + stamp + @".jpg";
         // File.Delete does nothing when the file is missing, so this only clears a leftover file
         // with the same time-stamp name.
@@ -2191,17 +2189,17 @@ public sealed partial class MainForm : CCSkinMain
             for (int i = 0; i < Convert.ToInt32(count); i++)
             {
                 text = text + words[i][@"words"].ToString() + "\r\n";
-                // One text file is written per recognised line. Each write uses a fresh time
-                // stamp, so the number of files depends on how finely that stamp changes.
-                File.WriteAllText(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + @"\" + DateTimeUtil.GetDateTimeText() + @".txt", text, Encoding.UTF8);
+                // The text file is rewritten after each recognised line, always under the
+                // screenshot's time stamp, so it ends up holding all lines.
+                File.WriteAllText(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) + @"\" + stamp + @".txt", text, Encoding.UTF8);
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
-            throw;
+            MessageBox.Show(@"识别失败：" + ex.Message, @"温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
-        // The temporary JPG on the desktop is removed only when recognition did not throw. After
-        // an exception it stays, and the window stays minimized.
+        // The temporary JPG on the desktop is removed, and the window restored, whether or not
+        // recognition succeeded.
         File.Delete(imagePath);
         WindowState = FormWindowState.Normal;
     }
@@ -2252,9 +2250,14 @@ public sealed partial class MainForm : CCSkinMain
         }
         // The picture is rendered at 300 by 300 into a time-stamped PNG on the desktop given by
         // PathProvider.
-        HtmlImageRenderer renderer = new HtmlImageRenderer(Path.Combine(PathProvider.DesktopPath(), DateTimeUtil.GetDateTimeText() + @".png"), qrContentTextBox.Text, imagePathTextBox.Text.TrimEnd(), 300d, 300d);
+        HtmlImageRenderer renderer = new HtmlImageRenderer(Path.Combine(PathProvider.DesktopPath(), DateTimeUtil.GetCurrentTime_Digit() + @".png"), qrContentTextBox.Text, imagePathTextBox.Text.TrimEnd(), 300d, 300d);
         string path = renderer.SaveWithLogo();
-        // Image.FromFile keeps the file locked for as long as the picture box holds the image.
+        // Image.FromFile keeps the file locked for as long as the picture box holds the image, so
+        // the earlier one is released first.
+        if (qrImagePictureBox.Image != null)
+        {
+            qrImagePictureBox.Image.Dispose();
+        }
         qrImagePictureBox.Image = Image.FromFile(path);
     }
 
@@ -2419,8 +2422,9 @@ public sealed partial class MainForm : CCSkinMain
                                 writer.Write(pdfText);
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.Message, @"温馨提示", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
                     }
                 }
@@ -2479,8 +2483,11 @@ public sealed partial class MainForm : CCSkinMain
                         // "480_a.jpg".
                         if (bitmap.Width >= width)
                         {
-                            BitmapResizer.qs(bitmap, width, 0).Save((Path.GetDirectoryName(path) + @"\" + width.ToString() + @"_" + Path.GetFileNameWithoutExtension(path) + @".jpg").Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Jpeg);
+                            Bitmap resized = BitmapResizer.qs(bitmap, width, 0);
+                            resized.Save((Path.GetDirectoryName(path) + @"\" + width.ToString() + @"_" + Path.GetFileNameWithoutExtension(path) + @".jpg").Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Jpeg);
+                            resized.Dispose();
                         }
+                        bitmap.Dispose();
                     }
                 }
                 break;
@@ -2670,7 +2677,11 @@ public sealed partial class MainForm : CCSkinMain
         if (rectangle == Rectangle.Empty)
         {
             bitmap = new Bitmap(1, 1);
-            SizeF size = Graphics.FromImage(bitmap).MeasureString(text, font, PointF.Empty, format);
+            SizeF size;
+            using (Graphics measure = Graphics.FromImage(bitmap))
+            {
+                size = measure.MeasureString(text, font, PointF.Empty, format);
+            }
             int width = (int)(size.Width + 1);
             int height = (int)(size.Height + 1);
             rectangle = new Rectangle(0, 0, width, height);
@@ -2681,11 +2692,16 @@ public sealed partial class MainForm : CCSkinMain
         {
             bitmap = new Bitmap(rectangle.Width, rectangle.Height);
         }
-        Graphics graphics = Graphics.FromImage(bitmap);
-        graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
-        // The back colour fills the whole rectangle before the text is drawn.
-        graphics.FillRectangle(new SolidBrush(backColor), rectangle);
-        graphics.DrawString(text, font, new SolidBrush(foreColor), rectangle, format);
+        using (Graphics graphics = Graphics.FromImage(bitmap))
+        using (var backBrush = new SolidBrush(backColor))
+        using (var foreBrush = new SolidBrush(foreColor))
+        {
+            graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
+            // The back colour fills the whole rectangle before the text is drawn.
+            graphics.FillRectangle(backBrush, rectangle);
+            graphics.DrawString(text, font, foreBrush, rectangle, format);
+        }
+        format.Dispose();
         return bitmap;
     }
     #endregion
@@ -2728,7 +2744,8 @@ public sealed partial class MainForm : CCSkinMain
         string desktop = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
 
         // The JPG name is a time stamp, so each click writes a new desktop file.
-        bitmap.Save((desktop + @"\" + DateTimeUtil.GetDateTimeText() + @".jpg").Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Jpeg);
+        bitmap.Save((desktop + @"\" + DateTimeUtil.GetCurrentTime_Digit() + @".jpg").Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Jpeg);
+        bitmap.Dispose();
     }
 
     private void PreviewBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)

@@ -23,19 +23,24 @@ public static class PdfTextExtractor
 
         // iTextSharp page numbers run from 1 to NumberOfPages inclusive. Page texts are joined
         // with no separator. A PDF with no pages yields an empty string.
-        for (int i = 1; i <= pageCount; i++)
-        {
-            text += iTextSharp.text.pdf.parser.PdfTextExtractor.GetTextFromPage(reader, i);
-        }
-
-        // Any exception from closing the reader is swallowed, so the extracted text is still
-        // returned.
         try
         {
-            reader.Close();
+            for (int i = 1; i <= pageCount; i++)
+            {
+                text += iTextSharp.text.pdf.parser.PdfTextExtractor.GetTextFromPage(reader, i);
+            }
         }
-        catch
+        finally
         {
+            // Any exception from closing the reader is swallowed, so the extracted text is still
+            // returned.
+            try
+            {
+                reader.Close();
+            }
+            catch
+            {
+            }
         }
 
         return text;

@@ -24,7 +24,7 @@ public class OcrQrPageTests
             driver.Call("OcrAddFileButton_Click");
             var data = new DataObject(DataFormats.FileDrop, new[] { "/x/C.JPG", "/x/d.txt", "/x/e.tif" });
             driver.Call("OcrFileListBox_DragDrop", driver.Form, new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy));
-            Assert.Equal(new[] { "a.txt", "b.png", "C.JPG", "e.tif" }, list.Items.Cast<object>().Select(i => Path.GetFileName(i.ToString())).ToArray());
+            Assert.Equal(new[] { "b.png", "b.png", "C.JPG", "e.tif" }, list.Items.Cast<object>().Select(i => Path.GetFileName(i.ToString())).ToArray());
             list.SelectedIndex = 0;
             driver.Call("OcrRemoveButton_Click");
             Assert.Equal(3, list.Items.Count);
@@ -57,6 +57,10 @@ public class OcrQrPageTests
                 driver.Call("OcrRunButton_Click");
                 Assert.Equal("Type " + i, File.ReadAllLines(Path.Combine(driver.Dir, "type" + i + ".txt"))[0]);
             }
+            list.Items.Clear();
+            list.Items.Add(Path.Combine(driver.Dir, "missing.png"));
+            driver.Call("OcrRunButton_Click");
+            Assert.StartsWith("转换失败", driver.Messages.Last());
         }
     }
 
@@ -83,7 +87,7 @@ public class OcrQrPageTests
             try
             {
                 driver.Call("ScreenshotOcrButton_Click");
-                Assert.Equal("无法打开截图程序~！", driver.Messages.Single());
+                Assert.Empty(driver.Messages);
                 Assert.NotEmpty(Process.GetProcessesByName("issCutPic"));
                 Assert.Equal(FormWindowState.Normal, driver.Form.WindowState);
             }

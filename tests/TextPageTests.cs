@@ -23,7 +23,7 @@ public class TextPageTests
     [Fact]
     public void ConvertModes1And2KeepSpacesAndHtml()
     {
-        using (var driver = new FormDriver("isSimpleDY=0"))
+        using (var driver = new FormDriver("isSimpleDY=0", "isTextilate=1"))
         {
             var output = driver.Get<TextBox>("outputTextBox");
             output.Text = "a  <b>\r\n中";
@@ -39,7 +39,7 @@ public class TextPageTests
     [Fact]
     public void ConvertMode0AppliesTheReplaceFileAndCopyClears()
     {
-        using (var driver = new FormDriver("isSimpleADD=1", "isSmartCopy=1", "isCodeSimple=1", "isCodeFormat=200"))
+        using (var driver = new FormDriver("isSimpleADD=1", "isSmartCopy=1", "isCodeSimple=1", "isCodeFormat=200", "isTextilate=1"))
         {
             File.WriteAllText("isEncodeOther", "secret\r\n");
             File.WriteAllText("删除空行", "&#233;$e\r\n");
@@ -243,7 +243,7 @@ public class TextPageTests
     [Fact]
     public void ClipboardListeningConvertsEachClipboardChange()
     {
-        using (var driver = new FormDriver("isEncode=0"))
+        using (var driver = new FormDriver("isEncode=0", "isTextilate=1"))
         {
             driver.Get<CheckBox>("listenClipboardCheckBox").Checked = true;
             Assert.False(driver.Get<CCWin.SkinControl.SkinButton>("copyOutButton").Enabled);
