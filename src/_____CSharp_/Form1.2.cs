@@ -8,10 +8,9 @@ namespace 疯狂的小编CSharp版
     public partial class Form1 : CCSkinMain
     {
         /// <summary>
-        /// Resolved once from the working directory at type load, not the executable's folder, so
-        /// launching elsewhere misses ffmpeg.
+        /// Resolved once from the executable's folder at type load, whatever the working directory.
         /// </summary>
-        private static string FFmpegPath = Directory.GetCurrentDirectory() + "\\ffmpeg.exe";
+        private static string FFmpegPath = AppDomain.CurrentDomain.BaseDirectory + "ffmpeg.exe";
 
         [Flags]
         public enum KeyModifiers

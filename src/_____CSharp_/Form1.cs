@@ -312,15 +312,12 @@ namespace 疯狂的小编CSharp版
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("抱歉，识别失败。原因：" + ex.Message, "消息", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            finally
-            {
-                // This runs whether or not recognition succeeded.
-                MessageBox.Show("恭喜，生成的文本文件已保存到原始图片所在的位置。", "消息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            }
+            MessageBox.Show("恭喜，生成的文本文件已保存到原始图片所在的位置。", "消息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
         private void button_EditDic_Click(object sender, EventArgs e)
@@ -334,7 +331,7 @@ namespace 疯狂的小编CSharp版
         {
             // The dictionary file name typed in the box is only checked here; the deletion always
             // reads "DelStrings.txt" in the working directory.
-            if (!GeneralUtil.IsNullOrEmpty(textBox_DelStrFile.Text) || File.Exists(textBox_DelStrFile.Text))
+            if (!GeneralUtil.IsNullOrEmpty(textBox_DelStrFile.Text) && File.Exists(textBox_DelStrFile.Text))
             {
                 if (!Tools.IsEmptyFile(textBox_DelStrFile.Text))
                 {
@@ -739,17 +736,17 @@ namespace 疯狂的小编CSharp版
                     for (int i = 0; i < Convert.ToInt32(fy); i++)
                     {
                         fystr += jarray[i]["words"].ToString() + "\r\n";
-                        // Each write builds a new time-based name, so a name change during the
-                        // loop splits the lines over several files.
-                        string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory) + @"\" + DateTimeUtil.GetCurrentTime_Digit() + ".txt";
+                        // Each write uses the screenshot's time-based name, so the last write holds
+                        // all lines.
+                        string path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory) + @"\" + OutTimeStr + ".txt";
                         File.WriteAllText(path, fystr, Encoding.UTF8);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    throw;
+                    MessageBox.Show("抱歉，识别失败。原因：" + ex.Message, "消息", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
-                // The temporary screenshot is removed only when recognition did not throw.
+                // The temporary screenshot is removed whether or not recognition succeeded.
                 File.Delete(Out_Url);
             }
             else
@@ -818,7 +815,12 @@ namespace 疯狂的小编CSharp版
                 300
                 );
             string path = zxingqr.CreateQRWithLogo();
-            // FromFile keeps the file open for as long as the image is shown.
+            // FromFile keeps the file open for as long as the image is shown, so the earlier one is
+            // released first.
+            if (pictureBox_QR.Image != null)
+            {
+                pictureBox_QR.Image.Dispose();
+            }
             pictureBox_QR.Image = System.Drawing.Image.FromFile(path);
         }
 

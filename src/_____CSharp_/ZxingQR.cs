@@ -134,11 +134,10 @@ namespace 疯狂的小编CSharp版
         {
             set
             {
-                // The path must already name an existing file, so this setter only allows pointing
-                // at a file that will be overwritten.
-                if (File.Exists(value))
+                // The path's folder must exist; the file itself is created or overwritten.
+                if (Directory.Exists(Path.GetDirectoryName(Path.Combine(PathProvider.CurrentDirectory(), value))))
                 {
-                    // Paths of two characters or fewer are rejected even when the file exists.
+                    // Paths of two characters or fewer are rejected even when the folder exists.
                     if (value.Length > 2)
                     {
                         this._outputFileName = value;
@@ -174,7 +173,7 @@ namespace 疯狂的小编CSharp版
 
         // 构造函数(不指定输出路径)
         public ZxingQR(string content, string logoFileName, double width, double height)
-            : this("", content, logoFileName, width, height)
+            : this(PathProvider.DesktopPathWithSuffix() + "QR" + DateTimeUtil.GetCurrentTime_Digit() + ".png", content, logoFileName, width, height)
         {
         }
 
@@ -191,13 +190,14 @@ namespace 疯狂的小编CSharp版
         {
             // Only the width is passed here, so the height plays no part in the logo variant. The
             // cast truncates, e.g. 200.9 becomes 200.
-            Bitmap qrBitmap = QRCodeHelper.Create(this._content, (int)(this._width));
-            Bitmap logoBitmap = new Bitmap(this._logoFileName);
-            Bitmap qrLogoBitmap = QRCodeHelper.MergeQrImg(qrBitmap, logoBitmap, 0.23);
-            // The bitmap is always written as PNG, whatever extension the path has, and an
-            // existing file is replaced.
-            qrLogoBitmap.Save(this._outputFileName, ImageFormat.Png);
-            qrLogoBitmap.Dispose(); qrBitmap.Dispose(); logoBitmap.Dispose();
+            using (Bitmap qrBitmap = QRCodeHelper.Create(this._content, (int)(this._width)))
+            using (Bitmap logoBitmap = new Bitmap(this._logoFileName))
+            using (Bitmap qrLogoBitmap = QRCodeHelper.MergeQrImg(qrBitmap, logoBitmap, 0.23))
+            {
+                // The bitmap is always written as PNG, whatever extension the path has, and an
+                // existing file is replaced.
+                qrLogoBitmap.Save(this._outputFileName, ImageFormat.Png);
+            }
             return this._outputFileName;
         }
 
@@ -218,10 +218,11 @@ namespace 疯狂的小编CSharp版
             };
             wr.Options = ecOptions;
             // The result is a bitmap of the given width and height.
-            Bitmap map = wr.Write(this._content);
-            string newFile = _outputFileName; //二维码图片名
-            map.Save(newFile, ImageFormat.Png);
-            map.Dispose();
+            using (Bitmap map = wr.Write(this._content))
+            {
+                string newFile = _outputFileName; //二维码图片名
+                map.Save(newFile, ImageFormat.Png);
+            }
         }
 
         /// <summary>
