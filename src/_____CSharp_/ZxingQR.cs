@@ -179,7 +179,7 @@ namespace 疯狂的小编CSharp版
 
         // 构造函数(不使用logo图片,使用默认存储路径)
         public ZxingQR(string content, double width, double height)
-            : this(PathProvider.DesktopPathWithSuffix() + "QR" + DateTimeUtil.GetCurrentTime_Digit() + ".png", content, "", width, height)
+            : this(content, "", width, height)
         {
         }
 
