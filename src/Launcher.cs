@@ -19,15 +19,15 @@ public static class Launcher
     /// <summary>
     /// HTML编码：&amp; &lt; &gt; &quot; 及所有大于U+007F的字符转为十进制实体
     /// </summary>
-    public static string pq(string text)
+    public static string HtmlEncode(string text)
     {
-        return pq(pu(text), 0x80);
+        return ToDecimalEntities(EncodeSpecialChars(text), 0x80);
     }
 
     /// <summary>
     /// 编码不小于codePoint的字符为十进制实体
     /// </summary>
-    public static string pq(string text, int codePoint)
+    public static string ToDecimalEntities(string text, int codePoint)
     {
         var result = new StringBuilder();
         foreach (char c in text)
@@ -47,7 +47,7 @@ public static class Launcher
     /// <summary>
     /// 按规则文件逐行替换，每行为“查找+分隔符+替换”；没有规则文件时不替换
     /// </summary>
-    public static string pq(string text, string rulesFile, string separator, Encoding encoding)
+    public static string ReplaceByRules(string text, string rulesFile, string separator, Encoding encoding)
     {
         if (!File.Exists(rulesFile))
         {
@@ -68,7 +68,7 @@ public static class Launcher
     /// <summary>
     /// 以指定编码读取文件
     /// </summary>
-    public static string pq(string path, Encoding encoding)
+    public static string ReadText(string path, Encoding encoding)
     {
         return File.ReadAllText(path, encoding);
     }
@@ -76,7 +76,7 @@ public static class Launcher
     /// <summary>
     /// 把规则文件的替换直接用于文档：Word文档逐个文字元素替换，其他文件按UTF-8文本替换
     /// </summary>
-    public static void pq(string path, string rulesFile, string separator)
+    public static void ReplaceInFile(string path, string rulesFile, string separator)
     {
         string extension = Path.GetExtension(path).ToLower();
         if (extension == @".docx" || extension == @".doc")
@@ -85,19 +85,19 @@ public static class Launcher
             {
                 foreach (Text element in document.MainDocumentPart.Document.Descendants<Text>())
                 {
-                    element.Text = pq(element.Text, rulesFile, separator, Encoding.UTF8);
+                    element.Text = ReplaceByRules(element.Text, rulesFile, separator, Encoding.UTF8);
                 }
                 document.MainDocumentPart.Document.Save();
             }
             return;
         }
-        File.WriteAllText(path, pq(File.ReadAllText(path, Encoding.UTF8), rulesFile, separator, Encoding.UTF8));
+        File.WriteAllText(path, ReplaceByRules(File.ReadAllText(path, Encoding.UTF8), rulesFile, separator, Encoding.UTF8));
     }
 
     /// <summary>
     /// 读取工作目录下设置文件的“键=值”行，每个键都有一项，缺少的为空串
     /// </summary>
-    public static Dictionary<string, string> pq(string settingsFile, List<string> keys)
+    public static Dictionary<string, string> LoadSettings(string settingsFile, List<string> keys)
     {
         Dictionary<string, string> stored = ReadSettings(settingsFile);
         var settings = new Dictionary<string, string>();
@@ -112,7 +112,7 @@ public static class Launcher
     /// <summary>
     /// 把这些键写入设置文件，其他键的行保留
     /// </summary>
-    public static void pq(string settingsFile, Hashtable values)
+    public static void SaveSettings(string settingsFile, Hashtable values)
     {
         var lines = new List<string>();
         if (File.Exists(settingsFile))
@@ -153,7 +153,7 @@ public static class Launcher
     /// <summary>
     /// 每个换行前加&lt;br/&gt;
     /// </summary>
-    public static string pr(string text)
+    public static string AddBreakTags(string text)
     {
         return Regex.Replace(text, "\r?\n", @"<br/>$0");
     }
@@ -161,7 +161,7 @@ public static class Launcher
     /// <summary>
     /// 全角转半角；标志为"1"时再把汉字转为十进制实体
     /// </summary>
-    public static string pr(string text, string decimalFlag)
+    public static string ToHalfWidth(string text, string decimalFlag)
     {
         text = Tools.QuanjiaoZhuanBanjiao(text);
         if (decimalFlag == @"1")
@@ -174,7 +174,7 @@ public static class Launcher
     /// <summary>
     /// 制表符转四个&amp;nbsp;，两个以上连续空格逐个转为&amp;nbsp;
     /// </summary>
-    public static string ps(string text)
+    public static string EncodeSpaces(string text)
     {
         text = text.Replace("\t", @"&nbsp;&nbsp;&nbsp;&nbsp;");
         return Regex.Replace(text, @" {2,}", m => new StringBuilder().Insert(0, @"&nbsp;", m.Length).ToString());
@@ -183,7 +183,7 @@ public static class Launcher
     /// <summary>
     /// HTML解码
     /// </summary>
-    public static string pt(string text)
+    public static string HtmlDecode(string text)
     {
         return HttpUtility.HtmlDecode(text);
     }
@@ -191,7 +191,7 @@ public static class Launcher
     /// <summary>
     /// 只编码&amp; &lt; &gt; &quot;
     /// </summary>
-    public static string pu(string text)
+    public static string EncodeSpecialChars(string text)
     {
         return text.Replace(@"&", @"&amp;").Replace(@"<", @"&lt;").Replace(@">", @"&gt;").Replace("\"", @"&quot;");
     }
@@ -199,7 +199,7 @@ public static class Launcher
     /// <summary>
     /// 连续换行合并为一个
     /// </summary>
-    public static string pv(string text)
+    public static string MergeLineBreaks(string text)
     {
         return Regex.Replace(text, "(\r?\n){2,}", "\r\n");
     }
@@ -207,7 +207,7 @@ public static class Launcher
     /// <summary>
     /// 连续空格（半角或全角）合并为一个空格
     /// </summary>
-    public static string pw(string text)
+    public static string MergeSpaces(string text)
     {
         return Regex.Replace(text, @"[ \u3000]+", @" ");
     }
@@ -215,7 +215,7 @@ public static class Launcher
     /// <summary>
     /// &amp;lt; &amp;gt; &amp;quot; 还原
     /// </summary>
-    public static string px(string text)
+    public static string DecodeSpecialChars(string text)
     {
         return text.Replace(@"&lt;", @"<").Replace(@"&gt;", @">").Replace(@"&quot;", "\"");
     }
@@ -223,7 +223,7 @@ public static class Launcher
     /// <summary>
     /// 压缩CSS
     /// </summary>
-    public static string py(string text)
+    public static string CompressCss(string text)
     {
         text = Regex.Replace(text, @"/\*.*?\*/", string.Empty, RegexOptions.Singleline);
         text = Regex.Replace(text, @"\s+", @" ");
@@ -233,7 +233,7 @@ public static class Launcher
     /// <summary>
     /// 删除数字之间的连字符和空格
     /// </summary>
-    public static string pz(string text)
+    public static string RemoveDigitSeparators(string text)
     {
         return Regex.Replace(text, @"(?<=\d)[- ]+(?=\d)", string.Empty);
     }
@@ -241,7 +241,7 @@ public static class Launcher
     /// <summary>
     /// MD5，32位小写
     /// </summary>
-    public static string qa(string text)
+    public static string Md5(string text)
     {
         using (MD5 md5 = MD5.Create())
         {
@@ -253,7 +253,7 @@ public static class Launcher
     /// <summary>
     /// 大于U+007F的字符转为\uXXXX
     /// </summary>
-    public static string qb(string text)
+    public static string ToUnicodeEscapes(string text)
     {
         return Regex.Replace(text, @"[^\u0000-\u007f]", m => @"\u" + ((int)m.Value[0]).ToString(@"x4"));
     }
@@ -261,7 +261,7 @@ public static class Launcher
     /// <summary>
     /// URL编码（UTF-8）
     /// </summary>
-    public static string qc(string text)
+    public static string UrlEncode(string text)
     {
         return HttpUtility.UrlEncode(text, Encoding.UTF8);
     }
@@ -269,7 +269,7 @@ public static class Launcher
     /// <summary>
     /// &amp;#N; 与 &amp;#xH; 还原为字符
     /// </summary>
-    public static string qd(string text)
+    public static string DecodeNumericEntities(string text)
     {
         return Regex.Replace(text, @"&#(x[0-9a-fA-F]+|[0-9]+);", m => m.Groups[1].Value[0] == 'x'
             ? ((char)int.Parse(m.Groups[1].Value.Substring(1), NumberStyles.HexNumber)).ToString()
@@ -279,7 +279,7 @@ public static class Launcher
     /// <summary>
     /// \uXXXX 还原为字符
     /// </summary>
-    public static string qe(string text)
+    public static string DecodeUnicodeEscapes(string text)
     {
         return Regex.Replace(text, @"\\u([0-9a-fA-F]{4})", m => ((char)int.Parse(m.Groups[1].Value, NumberStyles.HexNumber)).ToString());
     }
@@ -287,7 +287,7 @@ public static class Launcher
     /// <summary>
     /// 每行去首尾空白，删除空行，连续空格合并为一个
     /// </summary>
-    public static string qf(string text)
+    public static string TidyLines(string text)
     {
         var lines = new List<string>();
         foreach (string line in Regex.Split(text, "\r?\n"))
@@ -304,7 +304,7 @@ public static class Launcher
     /// <summary>
     /// Markdown转HTML
     /// </summary>
-    public static string qg(string markdown)
+    public static string MarkdownToHtml(string markdown)
     {
         return Markdig.Markdown.ToHtml(markdown);
     }
@@ -312,7 +312,7 @@ public static class Launcher
     /// <summary>
     /// 每个非空行包上&lt;p&gt;&lt;/p&gt;，换行保留
     /// </summary>
-    public static string qh(string text)
+    public static string WrapParagraphs(string text)
     {
         return Regex.Replace(text, @"^([^\r\n]+)", @"<p>$1</p>", RegexOptions.Multiline);
     }
@@ -320,7 +320,7 @@ public static class Launcher
     /// <summary>
     /// 删除所有空格（半角、全角）和制表符
     /// </summary>
-    public static string qj(string text)
+    public static string RemoveSpaces(string text)
     {
         return Tools.RemoveSpaceInPara(text);
     }
@@ -328,7 +328,7 @@ public static class Launcher
     /// <summary>
     /// 汉字转为十六进制实体
     /// </summary>
-    public static string qk(string text)
+    public static string ToHexEntities(string text)
     {
         return Regex.Replace(text, @"[\u4e00-\u9fff]", m => @"&#x" + ((int)m.Value[0]).ToString(@"x") + @";");
     }

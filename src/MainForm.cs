@@ -229,17 +229,17 @@ public sealed partial class MainForm : CCSkinMain
     #region 转换编码
     private void FirstTransformButton_Click(object sender, EventArgs e)
     {
-        outputTextBox.Text = Launcher.qd(outputTextBox.Text);
+        outputTextBox.Text = Launcher.DecodeNumericEntities(outputTextBox.Text);
     }
 
     private void SecondTransformButton_Click(object sender, EventArgs e)
     {
-        outputTextBox.Text = Launcher.qe(outputTextBox.Text);
+        outputTextBox.Text = Launcher.DecodeUnicodeEscapes(outputTextBox.Text);
     }
 
     private void MarkdownButton_Click(object sender, EventArgs e)
     {
-        outputTextBox.Text = Launcher.qg(sourceTextBox.Text.TrimEnd());
+        outputTextBox.Text = Launcher.MarkdownToHtml(sourceTextBox.Text.TrimEnd());
     }
 
     private void ConvertButton_Click(object sender, EventArgs e)
@@ -308,23 +308,23 @@ public sealed partial class MainForm : CCSkinMain
         // KeyNotFoundException from the dictionary indexer. The same list is repeated in
         // MainForm_Load, ConvertBatchFiles and ConvertClipboard and has to be kept the same in all
         // four places.
-        settings = Launcher.pq(@"isEncodeMode", keys);
+        settings = Launcher.LoadSettings(@"isEncodeMode", keys);
         string encodeMode = settings[@"isEncode"];
         // The encode mode is a string: "0", "1" or "2". Any other value skips this step. Mode 1
         // turns every CRLF into a space and mode 2 into an underscore, so "a\r\nb" becomes "a b"
         // or "a_b". A lone LF is left as it is.
         if (encodeMode == @"0")
         {
-            text = Launcher.pq(text);
+            text = Launcher.HtmlEncode(text);
         }
         else if (encodeMode == @"1")
         {
-            text = Launcher.pq(text);
+            text = Launcher.HtmlEncode(text);
             text = Regex.Replace(text, "\r\n", @" ", RegexOptions.None);
         }
         else if (encodeMode == @"2")
         {
-            text = Launcher.pq(text);
+            text = Launcher.HtmlEncode(text);
             text = Regex.Replace(text, "\r\n", @"_", RegexOptions.None);
         }
         if (Tools.IsEmptyFile(@"isEncodeOther"))
@@ -333,23 +333,23 @@ public sealed partial class MainForm : CCSkinMain
         }
         if (settings[@"isLineFeed"] == @"1")
         {
-            text = Launcher.qh(text);
+            text = Launcher.WrapParagraphs(text);
         }
         if (settings[@"isSimple"] == @"1")
         {
-            text = Launcher.pr(text);
+            text = Launcher.AddBreakTags(text);
         }
         if (settings[@"isHtmlSpecialChars"] == @"1")
         {
-            text = Launcher.pu(Launcher.pt(text));
+            text = Launcher.EncodeSpecialChars(Launcher.HtmlDecode(text));
         }
         if (settings[@"isContinuousLineFeedTrim"] == @"1")
         {
-            text = Launcher.pv(text);
+            text = Launcher.MergeLineBreaks(text);
         }
         if (settings[@"isContinuousSpaceTrim"] == @"1")
         {
-            text = Launcher.pw(text);
+            text = Launcher.MergeSpaces(text);
         }
         if (settings[@"isTab"] == @"1")
         {
@@ -361,45 +361,45 @@ public sealed partial class MainForm : CCSkinMain
         }
         if (settings[@"isSpace"] == @"1")
         {
-            text = Launcher.qj(text);
+            text = Launcher.RemoveSpaces(text);
         }
         if (settings[@"isHalfSbc"] == @"1")
         {
             // The half-width step is given the isChineseCodePoint10 value as its second argument,
             // so that option has no separate if of its own here.
-            text = Launcher.pr(text, settings[@"isChineseCodePoint10"]);
+            text = Launcher.ToHalfWidth(text, settings[@"isChineseCodePoint10"]);
         }
         if (settings[@"isChineseCodePoint16"] == @"1")
         {
-            text = Launcher.qk(text);
+            text = Launcher.ToHexEntities(text);
         }
         if (settings[@"isJS"] == @"1")
         {
-            text = Launcher.ps(text);
+            text = Launcher.EncodeSpaces(text);
         }
         if (settings[@"isCss"] == @"1")
         {
-            text = Launcher.py(text);
+            text = Launcher.CompressCss(text);
         }
         if (settings[@"isHtml"] == @"1")
         {
-            text = Launcher.px(text);
+            text = Launcher.DecodeSpecialChars(text);
         }
         if (settings[@"isUnicode"] == @"1")
         {
-            text = Launcher.qb(text);
+            text = Launcher.ToUnicodeEscapes(text);
         }
         if (settings[@"isUrl"] == @"1")
         {
-            text = Launcher.qc(text);
+            text = Launcher.UrlEncode(text);
         }
         if (settings[@"isMd5"] == @"1")
         {
-            text = Launcher.qa(text);
+            text = Launcher.Md5(text);
         }
         if (settings[@"isIsbn"] == @"1")
         {
-            text = Launcher.pz(text);
+            text = Launcher.RemoveDigitSeparators(text);
         }
         // Tab mode "0" removes tabs and every run of spaces, so "a \tb" becomes "ab". Mode "1"
         // turns each tab into four spaces and then collapses every space run to one, so "a\tb"
@@ -443,11 +443,11 @@ public sealed partial class MainForm : CCSkinMain
             {
                 return;
             }
-            text = Launcher.pq(text, codePoint);
+            text = Launcher.ToDecimalEntities(text, codePoint);
         }
         if (!Tools.IsEmptyFile(@"删除空行"))
         {
-            text = Launcher.pq(text, @"删除空行", @"$", Encoding.UTF8);
+            text = Launcher.ReplaceByRules(text, @"删除空行", @"$", Encoding.UTF8);
         }
         // The plain find-and-replace runs after all option steps, so it sees the converted text
         // rather than the original input. An empty find string is skipped, as string.Replace
@@ -507,7 +507,7 @@ public sealed partial class MainForm : CCSkinMain
     private void ConvertKeepSpaces()
     {
         string text = outputTextBox.Text;
-        text = Launcher.ps(Launcher.pr(Launcher.pq(text)));
+        text = Launcher.EncodeSpaces(Launcher.AddBreakTags(Launcher.HtmlEncode(text)));
         if (replaceCheckBox.Checked && !GeneralUtil.IsNullOrEmpty(findTextBox.Text))
         {
             text = text.Replace(findTextBox.Text, replaceWithTextBox.Text);
@@ -558,7 +558,7 @@ public sealed partial class MainForm : CCSkinMain
     private void ConvertKeepHtml()
     {
         string text = outputTextBox.Text;
-        text = Launcher.px(Launcher.ps(Launcher.pr(Launcher.pq(text))));
+        text = Launcher.DecodeSpecialChars(Launcher.EncodeSpaces(Launcher.AddBreakTags(Launcher.HtmlEncode(text))));
         if (replaceCheckBox.Checked && !GeneralUtil.IsNullOrEmpty(findTextBox.Text))
         {
             text = text.Replace(findTextBox.Text, replaceWithTextBox.Text);
@@ -652,7 +652,7 @@ public sealed partial class MainForm : CCSkinMain
         result = Regex.Replace(result, @"&[^;]*;", string.Empty);
         // Both ends are trimmed last, because the space replacements above can leave leading or
         // trailing blanks.
-        return Launcher.pr(Launcher.pq(result)).TrimStart().TrimEnd();
+        return Launcher.AddBreakTags(Launcher.HtmlEncode(result)).TrimStart().TrimEnd();
     }
     #endregion
 
@@ -703,7 +703,7 @@ public sealed partial class MainForm : CCSkinMain
         keys.Add(@"isListenClipboard");
         keys.Add(@"isExtra");
         var settings = new Dictionary<string, string>();
-        settings = Launcher.pq(@"isEncodeMode", keys);
+        settings = Launcher.LoadSettings(@"isEncodeMode", keys);
         // The mode box is set to 0 before the saved mode is read, so it always has a valid
         // selection even if the stored value is unknown.
         modeComboBox.SelectedIndex = 0;
@@ -821,7 +821,7 @@ public sealed partial class MainForm : CCSkinMain
 
     private void SmartButton_Click(object sender, EventArgs e)
     {
-        outputTextBox.Text = Launcher.qf(outputTextBox.Text);
+        outputTextBox.Text = Launcher.TidyLines(outputTextBox.Text);
     }
 
     private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -854,7 +854,7 @@ public sealed partial class MainForm : CCSkinMain
         settings.Add(@"isListenClipboard", listenClipboardCheckBox.Checked ? @"1" : @"0");
         // Only the values gathered here are written. The option flags read elsewhere are not
         // touched by closing the form.
-        Launcher.pq(@"isEncodeMode", settings);
+        Launcher.SaveSettings(@"isEncodeMode", settings);
         // These must use the same ids and handle as the registrations in MainForm_Load, or the hot
         // keys stay held by the system.
         UnregisterHotKey(Handle, 102);
@@ -1053,7 +1053,7 @@ public sealed partial class MainForm : CCSkinMain
         keys.Add(@"isListenClipboard");
         keys.Add(@"isExtra");
         var settings = new Dictionary<string, string>();
-        settings = Launcher.pq(@"isEncodeMode", keys);
+        settings = Launcher.LoadSettings(@"isEncodeMode", keys);
         // At most the first three list items are processed in one run. Any later items stay in the
         // list untouched.
         for (int i = 0; i < (batchFileListBox.Items.Count > 3 ? 3 : batchFileListBox.Items.Count); i++)
@@ -1064,39 +1064,39 @@ public sealed partial class MainForm : CCSkinMain
                 || Path.GetExtension(path).ToLower() == @".docx"
                 || Path.GetExtension(path).ToLower() == @".doc")
             {
-                // The file is read through Launcher.pq with the system ANSI code page,
+                // The file is read through Launcher.ReadText with the system ANSI code page,
                 // Encoding.Default.
-                text = Launcher.pq(path, Encoding.Default);
+                text = Launcher.ReadText(path, Encoding.Default);
                 string encodeMode = settings[@"isEncode"];
                 if (encodeMode == @"0")
                 {
-                    text = Launcher.pq(text);
+                    text = Launcher.HtmlEncode(text);
                 }
                 else if (encodeMode == @"1")
                 {
-                    text = Launcher.pq(text);
+                    text = Launcher.HtmlEncode(text);
                     text = Regex.Replace(text, "\r\n", @" ", RegexOptions.None);
                 }
                 else if (encodeMode == @"2")
                 {
-                    text = Launcher.pq(text);
+                    text = Launcher.HtmlEncode(text);
                     text = Regex.Replace(text, "\r\n", @"_", RegexOptions.None);
                 }
                 if (settings[@"isSimple"] == @"1")
                 {
-                    text = Launcher.pr(text);
+                    text = Launcher.AddBreakTags(text);
                 }
                 if (settings[@"isHtmlSpecialChars"] == @"1")
                 {
-                    text = Launcher.pu(Launcher.pt(text));
+                    text = Launcher.EncodeSpecialChars(Launcher.HtmlDecode(text));
                 }
                 if (settings[@"isContinuousLineFeedTrim"] == @"1")
                 {
-                    text = Launcher.pv(text);
+                    text = Launcher.MergeLineBreaks(text);
                 }
                 if (settings[@"isContinuousSpaceTrim"] == @"1")
                 {
-                    text = Launcher.pw(text);
+                    text = Launcher.MergeSpaces(text);
                 }
                 if (settings[@"isTab"] == @"1")
                 {
@@ -1104,31 +1104,31 @@ public sealed partial class MainForm : CCSkinMain
                 }
                 if (settings[@"isJS"] == @"1")
                 {
-                    text = Launcher.ps(text);
+                    text = Launcher.EncodeSpaces(text);
                 }
                 if (settings[@"isCss"] == @"1")
                 {
-                    text = Launcher.py(text);
+                    text = Launcher.CompressCss(text);
                 }
                 if (settings[@"isHtml"] == @"1")
                 {
-                    text = Launcher.px(text);
+                    text = Launcher.DecodeSpecialChars(text);
                 }
                 if (settings[@"isUnicode"] == @"1")
                 {
-                    text = Launcher.qb(text);
+                    text = Launcher.ToUnicodeEscapes(text);
                 }
                 if (settings[@"isUrl"] == @"1")
                 {
-                    text = Launcher.qc(text);
+                    text = Launcher.UrlEncode(text);
                 }
                 if (settings[@"isMd5"] == @"1")
                 {
-                    text = Launcher.qa(text);
+                    text = Launcher.Md5(text);
                 }
                 if (settings[@"isIsbn"] == @"1")
                 {
-                    text = Launcher.pz(text);
+                    text = Launcher.RemoveDigitSeparators(text);
                 }
                 if (settings[@"isCodeSimple"] == @"1")
                 {
@@ -1139,13 +1139,13 @@ public sealed partial class MainForm : CCSkinMain
                         // are not processed.
                         return;
                     }
-                    text = Launcher.pq(text, codePoint);
+                    text = Launcher.ToDecimalEntities(text, codePoint);
                 }
                 // .txt files are rewritten in place with the converted text. Other extensions are
-                // handed to Launcher.pq with their path instead of the converted text.
+                // handed to Launcher.ReplaceInFile with their path instead of the converted text.
                 if (Path.GetExtension(path).ToLower() == @".txt")
                 {
-                    text = Launcher.pq(text, @"删除空行", @"$", Encoding.UTF8);
+                    text = Launcher.ReplaceByRules(text, @"删除空行", @"$", Encoding.UTF8);
                     // The text is written as UTF-8 with a byte order mark, which the next read
                     // detects. The path is rebuilt from the folder and file name, which gives the
                     // same file back.
@@ -1153,7 +1153,7 @@ public sealed partial class MainForm : CCSkinMain
                 }
                 else
                 {
-                    Launcher.pq(path, @"删除空行", @"$");
+                    Launcher.ReplaceInFile(path, @"删除空行", @"$");
                 }
             }
         }
@@ -1221,7 +1221,7 @@ public sealed partial class MainForm : CCSkinMain
         keys.Add(@"isListenClipboard");
         keys.Add(@"isExtra");
         var settings = new Dictionary<string, string>();
-        settings = Launcher.pq(@"isEncodeMode", keys);
+        settings = Launcher.LoadSettings(@"isEncodeMode", keys);
         // An empty or non-text clipboard ends the handler before anything is changed. This also
         // covers updates that carry only images or files.
         if (!GeneralUtil.IsNullOrEmpty(Clipboard.GetText()))
@@ -1242,16 +1242,16 @@ public sealed partial class MainForm : CCSkinMain
                 string encodeMode = settings[@"isEncode"];
                 if (encodeMode == @"0")
                 {
-                    text = Launcher.pq(text);
+                    text = Launcher.HtmlEncode(text);
                 }
                 else if (encodeMode == @"1")
                 {
-                    text = Launcher.pq(text);
+                    text = Launcher.HtmlEncode(text);
                     text = Regex.Replace(text, "\r\n", @" ", RegexOptions.None);
                 }
                 else if (encodeMode == @"2")
                 {
-                    text = Launcher.pq(text);
+                    text = Launcher.HtmlEncode(text);
                     text = Regex.Replace(text, "\r\n", @"_", RegexOptions.None);
                 }
                 // In this clipboard path the replacement step runs unconditionally, before the
@@ -1260,23 +1260,23 @@ public sealed partial class MainForm : CCSkinMain
                 text = Tools.DelStringFromSingleFile(text, @"isEncodeOther");
                 if (settings[@"isLineFeed"] == @"1")
                 {
-                    text = Launcher.qh(text);
+                    text = Launcher.WrapParagraphs(text);
                 }
                 if (settings[@"isSimple"] == @"1")
                 {
-                    text = Launcher.pr(text);
+                    text = Launcher.AddBreakTags(text);
                 }
                 if (settings[@"isHtmlSpecialChars"] == @"1")
                 {
-                    text = Launcher.pu(Launcher.pt(text));
+                    text = Launcher.EncodeSpecialChars(Launcher.HtmlDecode(text));
                 }
                 if (settings[@"isContinuousLineFeedTrim"] == @"1")
                 {
-                    text = Launcher.pv(text);
+                    text = Launcher.MergeLineBreaks(text);
                 }
                 if (settings[@"isContinuousSpaceTrim"] == @"1")
                 {
-                    text = Launcher.pw(text);
+                    text = Launcher.MergeSpaces(text);
                 }
                 if (settings[@"isTab"] == @"1")
                 {
@@ -1288,43 +1288,43 @@ public sealed partial class MainForm : CCSkinMain
                 }
                 if (settings[@"isSpace"] == @"1")
                 {
-                    text = Launcher.qj(text);
+                    text = Launcher.RemoveSpaces(text);
                 }
                 if (settings[@"isHalfSbc"] == @"1")
                 {
-                    text = Launcher.pr(text, settings[@"isChineseCodePoint10"]);
+                    text = Launcher.ToHalfWidth(text, settings[@"isChineseCodePoint10"]);
                 }
                 if (settings[@"isChineseCodePoint16"] == @"1")
                 {
-                    text = Launcher.qk(text);
+                    text = Launcher.ToHexEntities(text);
                 }
                 if (settings[@"isJS"] == @"1")
                 {
-                    text = Launcher.ps(text);
+                    text = Launcher.EncodeSpaces(text);
                 }
                 if (settings[@"isCss"] == @"1")
                 {
-                    text = Launcher.py(text);
+                    text = Launcher.CompressCss(text);
                 }
                 if (settings[@"isHtml"] == @"1")
                 {
-                    text = Launcher.px(text);
+                    text = Launcher.DecodeSpecialChars(text);
                 }
                 if (settings[@"isUnicode"] == @"1")
                 {
-                    text = Launcher.qb(text);
+                    text = Launcher.ToUnicodeEscapes(text);
                 }
                 if (settings[@"isUrl"] == @"1")
                 {
-                    text = Launcher.qc(text);
+                    text = Launcher.UrlEncode(text);
                 }
                 if (settings[@"isMd5"] == @"1")
                 {
-                    text = Launcher.qa(text);
+                    text = Launcher.Md5(text);
                 }
                 if (settings[@"isIsbn"] == @"1")
                 {
-                    text = Launcher.pz(text);
+                    text = Launcher.RemoveDigitSeparators(text);
                 }
                 string tabMode = settings[@"isCodeFormatTab"];
                 if (tabMode == @"0")
@@ -1361,11 +1361,11 @@ public sealed partial class MainForm : CCSkinMain
                     {
                         return;
                     }
-                    text = Launcher.pq(text, codePoint);
+                    text = Launcher.ToDecimalEntities(text, codePoint);
                 }
                 if (!Tools.IsEmptyFile(@"删除空行"))
                 {
-                    text = Launcher.pq(text, @"删除空行", @"$", Encoding.UTF8);
+                    text = Launcher.ReplaceByRules(text, @"删除空行", @"$", Encoding.UTF8);
                 }
                 if (replaceCheckBox.Checked && !GeneralUtil.IsNullOrEmpty(findTextBox.Text))
                 {
@@ -1427,7 +1427,7 @@ public sealed partial class MainForm : CCSkinMain
                 }
                 break;
             case 1:
-                text = Launcher.ps(Launcher.pr(Launcher.pq(text)));
+                text = Launcher.EncodeSpaces(Launcher.AddBreakTags(Launcher.HtmlEncode(text)));
                 if (replaceCheckBox.Checked && !GeneralUtil.IsNullOrEmpty(findTextBox.Text))
                 {
                     text = text.Replace(findTextBox.Text, replaceWithTextBox.Text);
@@ -1479,7 +1479,7 @@ public sealed partial class MainForm : CCSkinMain
                 }
                 break;
             case 2:
-                text = Launcher.px(Launcher.ps(Launcher.pr(Launcher.pq(text))));
+                text = Launcher.DecodeSpecialChars(Launcher.EncodeSpaces(Launcher.AddBreakTags(Launcher.HtmlEncode(text))));
                 if (replaceCheckBox.Checked && !GeneralUtil.IsNullOrEmpty(findTextBox.Text))
                 {
                     text = text.Replace(findTextBox.Text, replaceWithTextBox.Text);
@@ -2031,7 +2031,7 @@ public sealed partial class MainForm : CCSkinMain
 
     private void ConvertTxtButton_Click(object sender, EventArgs e)
     {
-        string text = Launcher.qg(sourceTextBox.Text);
+        string text = Launcher.MarkdownToHtml(sourceTextBox.Text);
         outputTextBox.Text = RemoveEnglish(text);
     }
 
@@ -2042,42 +2042,42 @@ public sealed partial class MainForm : CCSkinMain
 
     private void FullSbcMenuItem_Click(object sender, EventArgs e)
     {
-        outputTextBox.Text = Launcher.qc(outputTextBox.Text);
+        outputTextBox.Text = Launcher.UrlEncode(outputTextBox.Text);
     }
 
     private void HalfSbcMenuItem_Click(object sender, EventArgs e)
     {
-        outputTextBox.Text = Launcher.qb(outputTextBox.Text);
+        outputTextBox.Text = Launcher.ToUnicodeEscapes(outputTextBox.Text);
     }
 
     private void CodePoint16MenuItem_Click(object sender, EventArgs e)
     {
-        outputTextBox.Text = Launcher.qa(outputTextBox.Text);
+        outputTextBox.Text = Launcher.Md5(outputTextBox.Text);
     }
 
     private void CodePoint10MenuItem_Click(object sender, EventArgs e)
     {
-        outputTextBox.Text = Launcher.pz(outputTextBox.Text);
+        outputTextBox.Text = Launcher.RemoveDigitSeparators(outputTextBox.Text);
     }
 
     private void SimpleMenuItem_Click(object sender, EventArgs e)
     {
-        outputTextBox.Text = Launcher.pr(outputTextBox.Text);
+        outputTextBox.Text = Launcher.AddBreakTags(outputTextBox.Text);
     }
 
     private void CodeFormatMenuItem_Click(object sender, EventArgs e)
     {
-        outputTextBox.Text = Launcher.qh(outputTextBox.Text);
+        outputTextBox.Text = Launcher.WrapParagraphs(outputTextBox.Text);
     }
 
     private void LineWrapMenuItem_Click(object sender, EventArgs e)
     {
-        outputTextBox.Text = Launcher.qk(outputTextBox.Text);
+        outputTextBox.Text = Launcher.ToHexEntities(outputTextBox.Text);
     }
 
     private void CodeSimpleMenuItem_Click(object sender, EventArgs e)
     {
-        outputTextBox.Text = Launcher.px(outputTextBox.Text);
+        outputTextBox.Text = Launcher.DecodeSpecialChars(outputTextBox.Text);
     }
 
     private void LineFeedTrimMenuItem_Click(object sender, EventArgs e)
@@ -2133,18 +2133,18 @@ public sealed partial class MainForm : CCSkinMain
 
     private void HtmlSpecialCharsMenuItem_Click(object sender, EventArgs e)
     {
-        outputTextBox.Text = Launcher.pq(outputTextBox.Text);
+        outputTextBox.Text = Launcher.HtmlEncode(outputTextBox.Text);
     }
 
     private void SpaceMenuItem_Click(object sender, EventArgs e)
     {
-        outputTextBox.Text = Launcher.pq(outputTextBox.Text);
+        outputTextBox.Text = Launcher.HtmlEncode(outputTextBox.Text);
         outputTextBox.Text = Regex.Replace(outputTextBox.Text, "\r\n", @" ", RegexOptions.None);
     }
 
     private void TabMenuItem_Click(object sender, EventArgs e)
     {
-        outputTextBox.Text = Launcher.pq(outputTextBox.Text);
+        outputTextBox.Text = Launcher.HtmlEncode(outputTextBox.Text);
         outputTextBox.Text = Regex.Replace(outputTextBox.Text, "\r\n", @"_", RegexOptions.None);
     }
 

@@ -11,39 +11,39 @@ public class LauncherTests
     [Fact]
     public void EncodersEscapeMarkupAndNonAscii()
     {
-        Assert.Equal("&lt;a href=&quot;x&quot;&gt;&amp;&#20013;&#233;", Launcher.pq("<a href=\"x\">&中é"));
-        Assert.Equal("é&#20013;", Launcher.pq("é中", 0x4e00));
-        Assert.Equal("&lt;&amp;&gt;&quot;中", Launcher.pu("<&>\"中"));
-        Assert.Equal("a\\u00e9\\u4e2d", Launcher.qb("aé中"));
-        Assert.Equal("a&#x4e2d;é", Launcher.qk("a中é"));
-        Assert.Equal("a+b%2f%e4%b8%ad", Launcher.qc("a b/中"));
-        Assert.Equal("e10adc3949ba59abbe56e057f20f883e", Launcher.qa("123456"));
-        Assert.Equal("AB1,&#20013;", Launcher.pr("ＡＢ１，中", "1"));
-        Assert.Equal("AB1,中", Launcher.pr("ＡＢ１，中", "0"));
+        Assert.Equal("&lt;a href=&quot;x&quot;&gt;&amp;&#20013;&#233;", Launcher.HtmlEncode("<a href=\"x\">&中é"));
+        Assert.Equal("é&#20013;", Launcher.ToDecimalEntities("é中", 0x4e00));
+        Assert.Equal("&lt;&amp;&gt;&quot;中", Launcher.EncodeSpecialChars("<&>\"中"));
+        Assert.Equal("a\\u00e9\\u4e2d", Launcher.ToUnicodeEscapes("aé中"));
+        Assert.Equal("a&#x4e2d;é", Launcher.ToHexEntities("a中é"));
+        Assert.Equal("a+b%2f%e4%b8%ad", Launcher.UrlEncode("a b/中"));
+        Assert.Equal("e10adc3949ba59abbe56e057f20f883e", Launcher.Md5("123456"));
+        Assert.Equal("AB1,&#20013;", Launcher.ToHalfWidth("ＡＢ１，中", "1"));
+        Assert.Equal("AB1,中", Launcher.ToHalfWidth("ＡＢ１，中", "0"));
         Assert.Equal("ＡＢ１", Tools.BanjiaoZhuanQuanjiao("AB1"));
     }
 
     [Fact]
     public void DecodersRestoreCharacters()
     {
-        Assert.Equal("中A文", Launcher.qd("&#20013;A&#x6587;"));
-        Assert.Equal("中文x", Launcher.qe("\\u4e2d\\u6587x"));
-        Assert.Equal("<é & \"", Launcher.pt("&lt;&eacute; &amp; &quot;"));
-        Assert.Equal("<b>\"&amp;", Launcher.px("&lt;b&gt;&quot;&amp;"));
+        Assert.Equal("中A文", Launcher.DecodeNumericEntities("&#20013;A&#x6587;"));
+        Assert.Equal("中文x", Launcher.DecodeUnicodeEscapes("\\u4e2d\\u6587x"));
+        Assert.Equal("<é & \"", Launcher.HtmlDecode("&lt;&eacute; &amp; &quot;"));
+        Assert.Equal("<b>\"&amp;", Launcher.DecodeSpecialChars("&lt;b&gt;&quot;&amp;"));
     }
 
     [Fact]
     public void WhitespaceAndLineRules()
     {
-        Assert.Equal("&nbsp;&nbsp;&nbsp;&nbsp;a b&nbsp;&nbsp;&nbsp;c", Launcher.ps("\ta b   c"));
-        Assert.Equal("a\r\nb\r\nc", Launcher.pv("a\r\n\r\n\r\nb\n\nc"));
-        Assert.Equal("a b c", Launcher.pw("a  \u3000b c"));
-        Assert.Equal("a b\r\nc", Launcher.qf("  a   b \r\n\r\n\tc"));
-        Assert.Equal("abc", Launcher.qj("a \u3000b\tc"));
-        Assert.Equal("9787111 a-b 1", Launcher.pz("978-7 - 111 a-b 1"));
-        Assert.Equal("a{color:red;b:1}", Launcher.py("a /* x */ {\r\n  color : red ;\n  b: 1 }"));
-        Assert.Equal("<p>a</p>\r\n\r\n<p>b</p>", Launcher.qh("a\r\n\r\nb"));
-        Assert.Equal("a<br/>\r\nb<br/>\nc", Launcher.pr("a\r\nb\nc"));
+        Assert.Equal("&nbsp;&nbsp;&nbsp;&nbsp;a b&nbsp;&nbsp;&nbsp;c", Launcher.EncodeSpaces("\ta b   c"));
+        Assert.Equal("a\r\nb\r\nc", Launcher.MergeLineBreaks("a\r\n\r\n\r\nb\n\nc"));
+        Assert.Equal("a b c", Launcher.MergeSpaces("a  \u3000b c"));
+        Assert.Equal("a b\r\nc", Launcher.TidyLines("  a   b \r\n\r\n\tc"));
+        Assert.Equal("abc", Launcher.RemoveSpaces("a \u3000b\tc"));
+        Assert.Equal("9787111 a-b 1", Launcher.RemoveDigitSeparators("978-7 - 111 a-b 1"));
+        Assert.Equal("a{color:red;b:1}", Launcher.CompressCss("a /* x */ {\r\n  color : red ;\n  b: 1 }"));
+        Assert.Equal("<p>a</p>\r\n\r\n<p>b</p>", Launcher.WrapParagraphs("a\r\n\r\nb"));
+        Assert.Equal("a<br/>\r\nb<br/>\nc", Launcher.AddBreakTags("a\r\nb\nc"));
     }
 
     [Fact]
@@ -51,7 +51,7 @@ public class LauncherTests
     {
         string rules = Path.GetTempFileName();
         File.WriteAllText(rules, "ab$x$y\r\n\r\nxy$z\r\ngone\r\n", Encoding.UTF8);
-        Assert.Equal("x$yz-x$y- keep", Launcher.pq("abxy-ab- gone keep", rules, "$", Encoding.UTF8).Replace("  ", " "));
+        Assert.Equal("x$yz-x$y- keep", Launcher.ReplaceByRules("abxy-ab- gone keep", rules, "$", Encoding.UTF8).Replace("  ", " "));
         File.Delete(rules);
     }
 
@@ -69,8 +69,8 @@ public class LauncherTests
         }
         string txt = Path.Combine(dir, "a.md");
         File.WriteAllText(txt, "# 旧");
-        Launcher.pq(docx, rules, "$");
-        Launcher.pq(txt, rules, "$");
+        Launcher.ReplaceInFile(docx, rules, "$");
+        Launcher.ReplaceInFile(txt, rules, "$");
         using (WordprocessingDocument document = WordprocessingDocument.Open(docx, false))
         {
             Assert.Equal("新的文字", document.MainDocumentPart.Document.Body.InnerText);
@@ -84,10 +84,10 @@ public class LauncherTests
     {
         string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         var keys = new List<string> { "a", "b", "c" };
-        Assert.Equal(new[] { "", "", "" }, new List<string>(Launcher.pq(file, keys).Values).ToArray());
+        Assert.Equal(new[] { "", "", "" }, new List<string>(Launcher.LoadSettings(file, keys).Values).ToArray());
         File.WriteAllLines(file, new[] { "a=1", "other=x=y", "b=2" });
-        Launcher.pq(file, new Hashtable { { "b", "3" }, { "c", "" } });
-        Dictionary<string, string> read = Launcher.pq(file, new List<string> { "a", "b", "c", "other", "missing" });
+        Launcher.SaveSettings(file, new Hashtable { { "b", "3" }, { "c", "" } });
+        Dictionary<string, string> read = Launcher.LoadSettings(file, new List<string> { "a", "b", "c", "other", "missing" });
         Assert.Equal("1", read["a"]);
         Assert.Equal("3", read["b"]);
         Assert.Equal("", read["c"]);
