@@ -105,14 +105,14 @@ namespace 疯狂的小编CSharp版
         {
             try
             {
-                int num = 0;
+                int index = 0;
                 // At most the first three list entries are processed; with two entries the bound
                 // is 2, with five it is 3.
-                while (num < (listBox_Images.Items.Count > 3 ? 3 : listBox_Images.Items.Count))
+                while (index < (listBox_Images.Items.Count > 3 ? 3 : listBox_Images.Items.Count))
                 {
                     string url = "http://openapi.youdao.com/ocrapi";
                     Dictionary<string, string> dict = new Dictionary<string, string>();
-                    string base64 = MainForm.ImageToBase64(listBox_Images.Items[num].ToString());
+                    string base64 = MainForm.ImageToBase64(listBox_Images.Items[index].ToString());
                     string appkey = "YOUR_YOUDAO_APP_KEY";
                     string type = "10012";
                     string langtype = "en";
@@ -150,12 +150,12 @@ namespace 疯狂的小编CSharp版
                         string temp = GetMiddleString(match.ToString(), "\"text\":\"", "\",\"lang\"");
                         wordsString += temp + "\r\n";
                     }
-                    string path = Path.GetDirectoryName(listBox_Images.Items[num].ToString()) + "\\";
-                    string title = Path.GetFileNameWithoutExtension(listBox_Images.Items[num].ToString());
+                    string path = Path.GetDirectoryName(listBox_Images.Items[index].ToString()) + "\\";
+                    string title = Path.GetFileNameWithoutExtension(listBox_Images.Items[index].ToString());
                     // The output file sits beside the image with the same base name and a .txt
                     // extension, and any earlier file of that name is replaced.
                     File.WriteAllText(path + title + ".txt", wordsString, Encoding.UTF8);
-                    num++;
+                    index++;
                 }
             }
             catch (Exception)
@@ -184,21 +184,21 @@ namespace 疯狂的小编CSharp版
             {
                 return "";
             }
-            int num = SumString.IndexOf(LeftString);
-            if (num == -1)
+            int startIndex = SumString.IndexOf(LeftString);
+            if (startIndex == -1)
             {
                 return "";
             }
             // The search for the right delimiter starts after the end of the left one, so
             // overlapping delimiters are not matched.
-            num += LeftString.Length;
-            int num2 = SumString.IndexOf(RightString, num);
-            if (num2 == -1)
+            startIndex += LeftString.Length;
+            int endIndex = SumString.IndexOf(RightString, startIndex);
+            if (endIndex == -1)
             {
                 return "";
             }
             // Adjacent delimiters, as in "[]", give a length of zero and an empty string.
-            return SumString.Substring(num, num2 - num);
+            return SumString.Substring(startIndex, endIndex - startIndex);
         }
 
         /// <summary>
@@ -214,17 +214,17 @@ namespace 疯狂的小编CSharp版
                 client.Timeout = 6000;
                 // Mode 0 and any index above 2 use general recognition, 1 uses the accurate model
                 // and 2 uses web-image recognition.
-                int num = comboBox_OcrMode.SelectedIndex;
-                if (num != 0)
+                int mode = comboBox_OcrMode.SelectedIndex;
+                if (mode != 0)
                 {
-                    if (num != 1)
+                    if (mode != 1)
                     {
-                        if (num != 2)
+                        if (mode != 2)
                         {
-                            int num2 = 0;
-                            while (num2 < (listBox_Images.Items.Count > 3 ? 3 : listBox_Images.Items.Count))
+                            int index = 0;
+                            while (index < (listBox_Images.Items.Count > 3 ? 3 : listBox_Images.Items.Count))
                             {
-                                byte[] image = File.ReadAllBytes(listBox_Images.Items[num2].ToString());
+                                byte[] image = File.ReadAllBytes(listBox_Images.Items[index].ToString());
                                 JObject data = (JObject)JsonConvert.DeserializeObject(client.GeneralBasic(image).ToString());
                                 // words_result_num sets how many entries of words_result are read.
                                 string fy = data["words_result_num"].ToString();
@@ -236,22 +236,22 @@ namespace 疯狂的小编CSharp版
                                     // so once the loop ends it holds every line in order, one per
                                     // row.
                                     fystr += jarray[i]["words"].ToString() + "\r\n";
-                                    string path = Path.GetDirectoryName(listBox_Images.Items[num2].ToString()) + "\\";
-                                    string title = Path.GetFileNameWithoutExtension(listBox_Images.Items[num2].ToString());
+                                    string path = Path.GetDirectoryName(listBox_Images.Items[index].ToString()) + "\\";
+                                    string title = Path.GetFileNameWithoutExtension(listBox_Images.Items[index].ToString());
                                     // When the service finds no words the loop body never runs and
                                     // no text file is written for that image.
                                     File.WriteAllText(path + title + ".txt", fystr, Encoding.UTF8);
                                 }
 
-                                num2++;
+                                index++;
                             }
                         }
                         else
                         {
-                            int num5 = 0;
-                            while (num5 < (listBox_Images.Items.Count > 3 ? 3 : listBox_Images.Items.Count))
+                            int index = 0;
+                            while (index < (listBox_Images.Items.Count > 3 ? 3 : listBox_Images.Items.Count))
                             {
-                                byte[] image = File.ReadAllBytes(listBox_Images.Items[num5].ToString());
+                                byte[] image = File.ReadAllBytes(listBox_Images.Items[index].ToString());
                                 JObject data = (JObject)JsonConvert.DeserializeObject(client.WebImage(image).ToString());
                                 string fy = data["words_result_num"].ToString();
                                 JArray jarray = (JArray)JsonConvert.DeserializeObject(data["words_result"].ToString());
@@ -259,21 +259,21 @@ namespace 疯狂的小编CSharp版
                                 for (int i = 0; i < Convert.ToInt32(fy); i++)
                                 {
                                     fystr += jarray[i]["words"].ToString() + "\r\n";
-                                    string path = Path.GetDirectoryName(listBox_Images.Items[num5].ToString()) + "\\";
-                                    string title = Path.GetFileNameWithoutExtension(listBox_Images.Items[num5].ToString());
+                                    string path = Path.GetDirectoryName(listBox_Images.Items[index].ToString()) + "\\";
+                                    string title = Path.GetFileNameWithoutExtension(listBox_Images.Items[index].ToString());
                                     File.WriteAllText(path + title + ".txt", fystr, Encoding.UTF8);
                                 }
 
-                                num5++;
+                                index++;
                             }
                         }
                     }
                     else
                     {
-                        int num4 = 0;
-                        while (num4 < (listBox_Images.Items.Count > 3 ? 3 : listBox_Images.Items.Count))
+                        int index = 0;
+                        while (index < (listBox_Images.Items.Count > 3 ? 3 : listBox_Images.Items.Count))
                         {
-                            byte[] image = File.ReadAllBytes(listBox_Images.Items[num4].ToString());
+                            byte[] image = File.ReadAllBytes(listBox_Images.Items[index].ToString());
                             JObject data = (JObject)JsonConvert.DeserializeObject(client.AccurateBasic(image).ToString());
                             string fy = data["words_result_num"].ToString();
                             JArray jarray = (JArray)JsonConvert.DeserializeObject(data["words_result"].ToString());
@@ -281,21 +281,21 @@ namespace 疯狂的小编CSharp版
                             for (int i = 0; i < Convert.ToInt32(fy); i++)
                             {
                                 fystr += jarray[i]["words"].ToString() + "\r\n";
-                                string path = Path.GetDirectoryName(listBox_Images.Items[num4].ToString()) + "\\";
-                                string title = Path.GetFileNameWithoutExtension(listBox_Images.Items[num4].ToString());
+                                string path = Path.GetDirectoryName(listBox_Images.Items[index].ToString()) + "\\";
+                                string title = Path.GetFileNameWithoutExtension(listBox_Images.Items[index].ToString());
                                 File.WriteAllText(path + title + ".txt", fystr, Encoding.UTF8);
                             }
 
-                            num4++;
+                            index++;
                         }
                     }
                 }
                 else
                 {
-                    int num3 = 0;
-                    while (num3 < (listBox_Images.Items.Count > 3 ? 3 : listBox_Images.Items.Count))
+                    int index = 0;
+                    while (index < (listBox_Images.Items.Count > 3 ? 3 : listBox_Images.Items.Count))
                     {
-                        byte[] image = File.ReadAllBytes(listBox_Images.Items[num3].ToString());
+                        byte[] image = File.ReadAllBytes(listBox_Images.Items[index].ToString());
                         JObject data = (JObject)JsonConvert.DeserializeObject(client.GeneralBasic(image).ToString());
                         string fy = data["words_result_num"].ToString();
                         JArray jarray = (JArray)JsonConvert.DeserializeObject(data["words_result"].ToString());
@@ -303,12 +303,12 @@ namespace 疯狂的小编CSharp版
                         for (int i = 0; i < Convert.ToInt32(fy); i++)
                         {
                             fystr += jarray[i]["words"].ToString() + "\r\n";
-                            string path = Path.GetDirectoryName(listBox_Images.Items[num3].ToString()) + "\\";
-                            string title = Path.GetFileNameWithoutExtension(listBox_Images.Items[num3].ToString());
+                            string path = Path.GetDirectoryName(listBox_Images.Items[index].ToString()) + "\\";
+                            string title = Path.GetFileNameWithoutExtension(listBox_Images.Items[index].ToString());
                             File.WriteAllText(path + title + ".txt", fystr, Encoding.UTF8);
                         }
 
-                        num3++;
+                        index++;
                     }
                 }
             }
@@ -454,10 +454,10 @@ namespace 疯狂的小编CSharp版
 
                 // For "abcdef" with SelectionStart 2 and SelectionLength 2, the head is "ab" and
                 // the tail is "ef", giving "abef".
-                string text1 = skinTextBox_Source.Text.Substring(0, skinTextBox_Source.SelectionStart);
-                string text2 = skinTextBox_Source.Text.Substring(skinTextBox_Source.SelectionStart + skinTextBox_Source.SelectionLength,
+                string head = skinTextBox_Source.Text.Substring(0, skinTextBox_Source.SelectionStart);
+                string tail = skinTextBox_Source.Text.Substring(skinTextBox_Source.SelectionStart + skinTextBox_Source.SelectionLength,
                     skinTextBox_Source.Text.Length - skinTextBox_Source.SelectionStart - skinTextBox_Source.SelectionLength);
-                skinTextBox_Source.Text = text1 + text2;
+                skinTextBox_Source.Text = head + tail;
             }
             else
             {
@@ -470,7 +470,7 @@ namespace 疯狂的小编CSharp版
             skinTextBox_Source.Select(skinTextBox_Source.SelectionStart, skinTextBox_Source.SelectionLength);
             // The head is read before the clipboard check, but nothing changes when the clipboard
             // holds no text.
-            string text1 = skinTextBox_Source.Text.Substring(0, skinTextBox_Source.SelectionStart);
+            string head = skinTextBox_Source.Text.Substring(0, skinTextBox_Source.SelectionStart);
             string text2Stick = string.Empty;
             if (!GeneralUtil.IsNullOrEmpty(Clipboard.GetText()))
             {
@@ -480,11 +480,11 @@ namespace 疯狂的小编CSharp版
             {
                 return;
             }
-            string text3 = skinTextBox_Source.Text.Substring(skinTextBox_Source.SelectionStart + skinTextBox_Source.SelectionLength,
+            string tail = skinTextBox_Source.Text.Substring(skinTextBox_Source.SelectionStart + skinTextBox_Source.SelectionLength,
                 skinTextBox_Source.Text.Length - skinTextBox_Source.SelectionStart - skinTextBox_Source.SelectionLength);
             // The clipboard text replaces the selection; with no selection it is inserted at the
             // caret.
-            skinTextBox_Source.Text = text1 + text2Stick + text3;
+            skinTextBox_Source.Text = head + text2Stick + tail;
         }
 
         private void 删除所选toolStripMenuItem_Click(object sender, EventArgs e)
@@ -492,10 +492,10 @@ namespace 疯狂的小编CSharp版
             skinTextBox_Source.Select(skinTextBox_Source.SelectionStart, skinTextBox_Source.SelectionLength);
             // With no selection both parts together equal the whole text, so the text stays the
             // same.
-            string text1 = skinTextBox_Source.Text.Substring(0, skinTextBox_Source.SelectionStart);
-            string text2 = skinTextBox_Source.Text.Substring(skinTextBox_Source.SelectionStart + skinTextBox_Source.SelectionLength,
+            string head = skinTextBox_Source.Text.Substring(0, skinTextBox_Source.SelectionStart);
+            string tail = skinTextBox_Source.Text.Substring(skinTextBox_Source.SelectionStart + skinTextBox_Source.SelectionLength,
                 skinTextBox_Source.Text.Length - skinTextBox_Source.SelectionStart - skinTextBox_Source.SelectionLength);
-            skinTextBox_Source.Text = text1 + text2;
+            skinTextBox_Source.Text = head + tail;
         }
 
         private void 全文复制CtrlCToolStripMenuItem_Click(object sender, EventArgs e)
