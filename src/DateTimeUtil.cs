@@ -18,8 +18,7 @@ public static class DateTimeUtil
     /// <returns></returns>
     public static string GetYear()
     {
-        DateTime dt = new DateTime();
-        dt = DateTime.Now;
+        DateTime dt = DateTime.Now;
         return dt.Year.ToString();
     }
 
@@ -31,8 +30,7 @@ public static class DateTimeUtil
     {
         // Month, day, hour, minute and second are zero-padded to two digits, so March gives "03".
         // Only the year is left unpadded.
-        DateTime dt = new DateTime();
-        dt = DateTime.Now;
+        DateTime dt = DateTime.Now;
         return dt.Month.ToString().PadLeft(2,'0');
     }
 
@@ -43,8 +41,7 @@ public static class DateTimeUtil
     /// <returns></returns>
     public static string GetDay()
     {
-        DateTime dt = new DateTime();
-        dt = DateTime.Now;
+        DateTime dt = DateTime.Now;
         return dt.Day.ToString().PadLeft(2,'0');
     }
 
@@ -54,8 +51,7 @@ public static class DateTimeUtil
     /// <returns></returns>
     public static string GetHour()
     {
-        DateTime dt = new DateTime();
-        dt = DateTime.Now;
+        DateTime dt = DateTime.Now;
         return dt.Hour.ToString().PadLeft(2, '0');
     }
 
@@ -65,8 +61,7 @@ public static class DateTimeUtil
     /// <returns></returns>
     public static string GetMinute()
     {
-        DateTime dt = new DateTime();
-        dt = DateTime.Now;
+        DateTime dt = DateTime.Now;
         return dt.Minute.ToString().PadLeft(2, '0');
     }
 
@@ -76,8 +71,7 @@ public static class DateTimeUtil
     /// <returns></returns>
     public static string GetSecond()
     {
-        DateTime dt = new DateTime();
-        dt = DateTime.Now;
+        DateTime dt = DateTime.Now;
         return dt.Second.ToString().PadLeft(2, '0');
     }
 
@@ -87,8 +81,7 @@ public static class DateTimeUtil
     /// <returns></returns>
     public static string GetDateText()
     {
-        DateTime dt = new DateTime();
-        dt = DateTime.Now;
+        DateTime dt = DateTime.Now;
         return dt.ToString("yyyy-MM-dd");
     }
 
@@ -98,8 +91,7 @@ public static class DateTimeUtil
     /// <returns></returns>
     public static string GetTimeText()
     {
-        DateTime dt = new DateTime();
-        dt = DateTime.Now;
+        DateTime dt = DateTime.Now;
         return dt.ToString("yyyy年MM月dd日");
     }
 
@@ -110,8 +102,7 @@ public static class DateTimeUtil
     public static string GetDateTimeText()
     {
         // HH is the 24-hour clock, so 3 PM prints as "15".
-        DateTime dt = new DateTime();
-        dt = DateTime.Now;
+        DateTime dt = DateTime.Now;
         return dt.ToString("yyyy-MM-dd HH:mm:ss");
     }
 
@@ -131,10 +122,8 @@ public static class DateTimeUtil
     /// <returns></returns>
     public static double ToUnixSeconds(System.DateTime time)
     {
-        double intResult = 0;
-        intResult = (time.ToUniversalTime() - new DateTime(1970, 1, 1,0,0,0,0)
+        return (time.ToUniversalTime() - new DateTime(1970, 1, 1,0,0,0,0)
         ).TotalSeconds;
-        return intResult;
     }
 
     /// <summary>  

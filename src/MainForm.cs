@@ -303,12 +303,11 @@ public sealed partial class MainForm : CCSkinMain
         keys.Add(@"isMinimize");
         keys.Add(@"isListenClipboard");
         keys.Add(@"isExtra");
-        var settings = new Dictionary<string, string>();
         // Every key indexed below must appear in the list above. A missing key throws
         // KeyNotFoundException from the dictionary indexer. The same list is repeated in
         // MainForm_Load, ConvertBatchFiles and ConvertClipboard and has to be kept the same in all
         // four places.
-        settings = Launcher.LoadSettings(@"isEncodeMode", keys);
+        var settings = Launcher.LoadSettings(@"isEncodeMode", keys);
         string encodeMode = settings[@"isEncode"];
         // The encode mode is a string: "0", "1" or "2". Any other value skips this step. Mode 1
         // turns every CRLF into a space and mode 2 into an underscore, so "a\r\nb" becomes "a b"
@@ -702,8 +701,7 @@ public sealed partial class MainForm : CCSkinMain
         keys.Add(@"isMinimize");
         keys.Add(@"isListenClipboard");
         keys.Add(@"isExtra");
-        var settings = new Dictionary<string, string>();
-        settings = Launcher.LoadSettings(@"isEncodeMode", keys);
+        var settings = Launcher.LoadSettings(@"isEncodeMode", keys);
         // The mode box is set to 0 before the saved mode is read, so it always has a valid
         // selection even if the stored value is unknown.
         modeComboBox.SelectedIndex = 0;
@@ -1052,8 +1050,7 @@ public sealed partial class MainForm : CCSkinMain
         keys.Add(@"isMinimize");
         keys.Add(@"isListenClipboard");
         keys.Add(@"isExtra");
-        var settings = new Dictionary<string, string>();
-        settings = Launcher.LoadSettings(@"isEncodeMode", keys);
+        var settings = Launcher.LoadSettings(@"isEncodeMode", keys);
         // At most the first three list items are processed in one run. Any later items stay in the
         // list untouched.
         for (int i = 0; i < (batchFileListBox.Items.Count > 3 ? 3 : batchFileListBox.Items.Count); i++)
@@ -1220,8 +1217,7 @@ public sealed partial class MainForm : CCSkinMain
         keys.Add(@"isMinimize");
         keys.Add(@"isListenClipboard");
         keys.Add(@"isExtra");
-        var settings = new Dictionary<string, string>();
-        settings = Launcher.LoadSettings(@"isEncodeMode", keys);
+        var settings = Launcher.LoadSettings(@"isEncodeMode", keys);
         // An empty or non-text clipboard ends the handler before anything is changed. This also
         // covers updates that carry only images or files.
         if (!GeneralUtil.IsNullOrEmpty(Clipboard.GetText()))
