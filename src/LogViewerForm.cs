@@ -27,7 +27,7 @@ public sealed class LogViewerForm : CCSkinMain
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void LicenseForm_Load(object sender, EventArgs e)
+    private void LogViewerForm_Load(object sender, EventArgs e)
     {
         // The designer leaves the second tab selected, so loading switches back to the first tab.
         this.skinTabControl1.SelectedIndex = 0;//默认是第一个Tab页
@@ -248,7 +248,7 @@ public sealed class LogViewerForm : CCSkinMain
         this.MaximizeBox = false;
         this.Name = "LogViewerForm";
         this.Text = "日志";
-        this.Load += new EventHandler(this.LicenseForm_Load);
+        this.Load += new EventHandler(this.LogViewerForm_Load);
         this.skinTabControl1.ResumeLayout(false);
         this.skinTabPage1.ResumeLayout(false);
         this.skinTabPage2.ResumeLayout(false);

@@ -124,7 +124,7 @@ interface ICountable
     void Reset();
 }
 
-public struct ag
+public struct RECT
 {
     public int Left;
     public int Top;

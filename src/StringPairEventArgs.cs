@@ -14,7 +14,7 @@ public sealed class StringPairEventArgs : EventArgs
         this.SetMessage(message);
     }
 
-    public string GetFirstValue()
+    public string GetStatus()
     {
         return this.status;
     }
@@ -24,7 +24,7 @@ public sealed class StringPairEventArgs : EventArgs
         this.status = status;
     }
 
-    public string GetSecondValue()
+    public string GetMessage()
     {
         return this.message;
     }
