@@ -13,7 +13,7 @@ public static class BitmapResizer
     /// <param name="width"></param>
     /// <param name="height"></param>
     /// <returns></returns>
-    public static Bitmap qs(Bitmap source, int width, int height)
+    public static Bitmap Resize(Bitmap source, int width, int height)
     {
         if (height == 0)
         {

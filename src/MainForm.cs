@@ -2479,7 +2479,7 @@ public sealed partial class MainForm : CCSkinMain
                         // "480_a.jpg".
                         if (bitmap.Width >= width)
                         {
-                            Bitmap resized = BitmapResizer.qs(bitmap, width, 0);
+                            Bitmap resized = BitmapResizer.Resize(bitmap, width, 0);
                             resized.Save((Path.GetDirectoryName(path) + @"\" + width.ToString() + @"_" + Path.GetFileNameWithoutExtension(path) + @".jpg").Replace('\\', Path.DirectorySeparatorChar), ImageFormat.Jpeg);
                             resized.Dispose();
                         }
