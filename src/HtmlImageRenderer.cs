@@ -15,16 +15,16 @@ public sealed class HtmlImageRenderer
     /// <summary>
     /// Values are stored unchecked here; the setter checks do not apply.
     /// </summary>
-    public HtmlImageRenderer(string imgpath, String txtcode, string imgDir, Double imghight, Double imgwxth)
+    public HtmlImageRenderer(string outputPath, String content, string logoPath, Double width, Double height)
     {
-        imgPath1 = imgpath;
-        txtCode1 = txtcode;
-        imgDir1 = imgDir;
-        imgHight1 = imghight;
-        imgWxth1 = imgwxth;
+        _outputPath = outputPath;
+        _content = content;
+        _logoPath = logoPath;
+        _width = width;
+        _height = height;
     }
-    public HtmlImageRenderer(String txtcode, string imgDir, Double imghight, Double imgwxth)
-        : this(string.Empty, txtcode, imgDir, imghight, imgwxth)
+    public HtmlImageRenderer(String content, string logoPath, Double width, Double height)
+        : this(string.Empty, content, logoPath, width, height)
     {
 
 
@@ -33,8 +33,8 @@ public sealed class HtmlImageRenderer
     /// <summary>
     /// The logo path starts empty, so SaveWithLogo needs SetLogoPath first.
     /// </summary>
-    public HtmlImageRenderer(String txtcode, Double imghight, Double imgwxth)
-        : this(PathProvider.DesktopPathWithSuffix() + "//" + DateTimeUtil.GetCurrentTime_Digit() + "a123.png", txtcode, string.Empty, imghight, imgwxth)
+    public HtmlImageRenderer(String content, Double width, Double height)
+        : this(PathProvider.DesktopPathWithSuffix() + "//" + DateTimeUtil.GetCurrentTime_Digit() + "a123.png", content, string.Empty, width, height)
     {
 
 
@@ -44,15 +44,15 @@ public sealed class HtmlImageRenderer
 
     public String GetContent()
     {
-        return txtCode1;
+        return _content;
     }//获取二维码画的字符串
 
-    public void SetContent(string txtcode)
+    public void SetContent(string content)
     {
         // Null throws here; an empty string only shows a message and keeps the old content.
-        if (txtcode.Length > 0)
+        if (content.Length > 0)
         {
-            txtCode1 = txtcode;
+            _content = content;
         }
         else
         {
@@ -62,15 +62,15 @@ public sealed class HtmlImageRenderer
     }//设置二维码画的字符串
     public String GetLogoPath()
     {
-        return imgDir1;
+        return _logoPath;
     }//获取图片地址
-    public void SetLogoPath(string imgdir)
+    public void SetLogoPath(string logoPath)
     {
-        if (File.Exists(imgdir))
+        if (File.Exists(logoPath))
         {
-            if (imgdir.Length > 0)
+            if (logoPath.Length > 0)
             {
-                imgDir1 = imgdir;
+                _logoPath = logoPath;
             }
             else
             {
@@ -83,46 +83,46 @@ public sealed class HtmlImageRenderer
     }//设置图片地址
     public double GetWidth()
     {
-        return imgHight1;
-    }//获取图片高度
-    public void SetWidth(Double imghight)
+        return _width;
+    }//获取图片宽度
+    public void SetWidth(Double width)
     {
         // Zero or negative keeps the old value.
-        if (imghight > 0)
+        if (width > 0)
         {
-            imgHight1 = imghight;
+            _width = width;
         }
         else
         {
             MessageBox.Show("高度不合法");
         }
-    }//设置图片高度
+    }//设置图片宽度
     public double GetHeight()
     {
-        return imgWxth1;
-    }//获取图片宽度
-    public void SetHeight(Double imgwxth)
+        return _height;
+    }//获取图片高度
+    public void SetHeight(Double height)
     {
-        if (imgwxth > 0)
+        if (height > 0)
         {
-            imgWxth1 = imgwxth;
+            _height = height;
         }
         else
         {
             MessageBox.Show("宽度不合法");
         }
-    }//设置图片宽度
+    }//设置图片高度
     public String GetOutputPath()
     {
-        return imgPath1;
+        return _outputPath;
     }//获得输出路径
-    public void SetOutputPath(string imgpath)
+    public void SetOutputPath(string outputPath)
     {
-        if (Directory.Exists(Path.GetDirectoryName(Path.Combine(PathProvider.CurrentDirectory(), imgpath))))
+        if (Directory.Exists(Path.GetDirectoryName(Path.Combine(PathProvider.CurrentDirectory(), outputPath))))
         {
-            if (imgpath.Length > 2)
+            if (outputPath.Length > 2)
             {
-                imgPath1 = imgpath;
+                _outputPath = outputPath;
             }
             else
                 MessageBox.Show("保存图片地址出错");
@@ -134,14 +134,14 @@ public sealed class HtmlImageRenderer
     public string SaveWithLogo()
     {
         //------------置于二维码上的头像
-        using (System.Drawing.Bitmap un = QRCodeHelper.Create(txtCode1, (int)imgHight1))
-        using (Bitmap bm = new Bitmap(imgDir1))
+        using (System.Drawing.Bitmap un = QRCodeHelper.Create(_content, (int)_width))
+        using (Bitmap bm = new Bitmap(_logoPath))
         using (Bitmap kk = QRCodeHelper.MergeQrImg(un,bm, 0.23))
         {
             // The composed image is saved before any of the three bitmaps is released.
-            kk.Save(imgPath1, ImageFormat.Png);
+            kk.Save(_outputPath, ImageFormat.Png);
         }
-        return imgPath1;
+        return _outputPath;
     }
 
     public void SaveQrCode()
@@ -156,16 +156,16 @@ public sealed class HtmlImageRenderer
         options.DisableECI = true;
         options.CharacterSet = "UTF-8";
         //----------二维码的宽和高 
-        options.Width = (int)imgHight1;
+        options.Width = (int)_width;
         // Both sizes are cast to int, which drops the fraction, so 200.9 becomes 200 pixels.
-        options.Height = (int)imgWxth1;
+        options.Height = (int)_height;
         //---------设置二维码的边距,单位不是固定像素
         options.Margin = 1;
         //-------声明类型
         writer.Options = options;
-        using (Bitmap map = writer.Write(txtCode1))
+        using (Bitmap map = writer.Write(_content))
         {
-            string path = imgPath1;
+            string path = _outputPath;
             map.Save(path, ImageFormat.Png);
         }
     }
@@ -188,9 +188,9 @@ public sealed class HtmlImageRenderer
     ~HtmlImageRenderer()
     {
     }
-    private String txtCode1;
-    private String imgDir1;
-    private double imgHight1;
-    private double imgWxth1;
-    private String imgPath1;
+    private String _content;
+    private String _logoPath;
+    private double _width;
+    private double _height;
+    private String _outputPath;
 }
