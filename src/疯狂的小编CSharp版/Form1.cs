@@ -322,9 +322,9 @@ namespace 疯狂的小编CSharp版
 
         private void button_EditDic_Click(object sender, EventArgs e)
         {
-            Form Form3 = new SettingsForm();
-            Form3.StartPosition = FormStartPosition.CenterParent;
-            Form3.ShowDialog();
+            Form form = new SettingsForm();
+            form.StartPosition = FormStartPosition.CenterParent;
+            form.ShowDialog();
         }
 
         private void button_DelStr_Click(object sender, EventArgs e)
@@ -355,10 +355,10 @@ namespace 疯狂的小编CSharp版
             string str = string.Empty;
             // CreateText truncates an existing file, so the dictionary keeps only a single empty
             // line.
-            StreamWriter reaDate = File.CreateText("DelStrings.txt");
-            reaDate.WriteLine(str);
-            reaDate.Flush();
-            reaDate.Close();
+            StreamWriter writer = File.CreateText("DelStrings.txt");
+            writer.WriteLine(str);
+            writer.Flush();
+            writer.Close();
             MessageBox.Show("恭喜，字典已清空。", "消息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
         }
 
