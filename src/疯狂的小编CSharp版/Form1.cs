@@ -35,7 +35,7 @@ namespace 疯狂的小编CSharp版
         private TextBox textBox_QR;
         private TextBox textBox_Logo;
 
-        private void skinButton2_Click(object sender, EventArgs e)
+        private void skinButton_LoadImage_Click(object sender, EventArgs e)
         {
             OpenFileDialog fileDialog = new OpenFileDialog();
             fileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
@@ -74,12 +74,12 @@ namespace 疯狂的小编CSharp版
             }
         }
 
-        private void skinButton4_Click(object sender, EventArgs e)
+        private void skinButton_ClearImages_Click(object sender, EventArgs e)
         {
             listBox_Images.Items.Clear();
         }
 
-        private void skinButton5_Click(object sender, EventArgs e)
+        private void skinButton_Recognize_Click(object sender, EventArgs e)
         {
             if (listBox_Images.Items.Count <= 0)
                 return;
@@ -797,7 +797,7 @@ namespace 疯狂的小编CSharp版
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void button_CreateQR_Click(object sender, EventArgs e)
         {
             // Both the QR text and the logo path are required; text of spaces alone counts as
             // empty.
